@@ -1,0 +1,253 @@
+namespace Bellato
+{
+    partial class Form1
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.ToolStripPanel toolStripPanel_Top;
+        private System.Windows.Forms.ToolStripPanel toolStripPanel_Bottom;
+        private System.Windows.Forms.ToolStripPanel toolStripPanel_Left;
+        private System.Windows.Forms.ToolStripPanel toolStripPanel_Right;
+        private System.Windows.Forms.ToolStrip toolStrip_Standard;
+        private System.Windows.Forms.ToolStrip toolStrip_Draw;
+        private System.Windows.Forms.ToolStrip toolStrip_Edit;
+        private System.Windows.Forms.ToolStrip toolStrip_Filter;
+        private System.Windows.Forms.ToolStrip toolStrip_Color;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel_State;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel_Work;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel_Zoom;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel_Size;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel_Bpp;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_File;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Edit;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Help;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_New;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Open;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_View;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Toolbar;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_TBStandard;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_TBEdit;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_TBColor;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_TBFilter;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_TBDraw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Statusbar;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_PaletteBox;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_TrackerBox;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Option;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_About;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Close;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Overwrite;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_SaveAs;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_File1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_CMN;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_File2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Print;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_PrintPreview;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_PrintSetting;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_File3;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Exit;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Color;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Brightness;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Gamma;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RGBTone;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RGBSwap;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_NegaPosi;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_XOR;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_HalfTone;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_GrayScale;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Hue;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Quality;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EdgeEnhance;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_BandpassRGB;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_BandpassHSV;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Emboss;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Edge;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Poster;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Solarize;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Mosaic;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Denoising;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ImageAdd;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ImAddOriginal;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ImAddHalf;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ImAddSubtraction;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ImAddBlack;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ImAddKeyColor;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Draw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_FloodPot;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_PenDraw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_LineDraw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RectDraw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_FillRectDraw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_FingerDraw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_TextDraw;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Draw1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_GetPixel;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Window;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Cascade;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Tile;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Window1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_FullScreen;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_FitClient;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Window2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_CloseAll;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Undo;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Edit1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Copy;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_PasteNew;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Edit2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Select;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Size;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Edit3;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Flip;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Mirror;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RotateR;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_PasteSelect;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_PasteInto;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_SelectSquare;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_SelectRect;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_CopyTracker;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_PasteTracker;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RotateL;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Edit4;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ColorResolution;
+        private System.Windows.Forms.OpenFileDialog openFileDialog1;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Print;
+        private System.Windows.Forms.ToolStripButton toolStripButton_New;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Open;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Overwrite;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Undo;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Exit;
+        private System.Windows.Forms.ToolStripButton toolStripButton_CMN;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Option;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Copy;
+        private System.Windows.Forms.ToolStripButton toolStripButton_FitClient;
+        private System.Windows.Forms.ToolStripButton toolStripButton_FullScreen;
+        private System.Windows.Forms.ToolStripButton toolStripButton_SelectSquare;
+        private System.Windows.Forms.ToolStripButton toolStripButton_SelectRect;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Size;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Flip;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Mirror;
+        private System.Windows.Forms.ToolStripButton toolStripButton_RotateR;
+        private System.Windows.Forms.ToolStripButton toolStripButton_RotateL;
+        private System.Windows.Forms.ToolStripButton toolStripButton_EdgeEnhance;
+        private System.Windows.Forms.ToolStripDropDownButton toolStripDropDownButton_Bandpass;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Emboss;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Edge;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Poster;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Solarize;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Mosaic;
+        private System.Windows.Forms.ToolStripDropDownButton toolStripDropDownButton_ImageAdd;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_BandpassRGB2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_BandpassHSV2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ImAddOriginal2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ImAddHalf2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ImAddSubtraction2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ImAddBlack2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ImAddKeyColor2;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Brightness;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Gamma;
+        private System.Windows.Forms.ToolStripButton toolStripButton_RGBTone;
+        private System.Windows.Forms.ToolStripButton toolStripButton_RGBSwap;
+        private System.Windows.Forms.ToolStripButton toolStripButton_NegaPosi;
+        private System.Windows.Forms.ToolStripButton toolStripButton_XOR;
+        private System.Windows.Forms.ToolStripDropDownButton toolStripDropDownButton_HalfTone;
+        private System.Windows.Forms.ToolStripButton toolStripButton_GrayScale;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Hue;
+        private System.Windows.Forms.ToolStripButton toolStripButton_GetPixel;
+        private System.Windows.Forms.ToolStripButton toolStripButton_TextDraw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Half25p;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Half50p;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Half75p;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Half25p2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Half50p2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Half75p2;
+        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Paste;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Sepia;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Cutout;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Edit5;
+        private System.Windows.Forms.ToolStripSplitButton toolStripSplitButton_PenDraw;
+        private System.Windows.Forms.ToolStripSplitButton toolStripSplitButton_LineDraw;
+        private System.Windows.Forms.ToolStripSplitButton toolStripSplitButton_RectDraw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RPen1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RPen2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RPen4;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RPen8;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RPsize1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RPsize2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RPsize4;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RPsize8;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_LPsize1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_LPsize2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_LPsize4;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_LPsize8;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Ptype1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Ptype2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Ptype4;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Ptype8;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Ptype15;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Ptype35;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Ptype1;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Ptype2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Ptype25;
+        private System.Windows.Forms.ToolStripSplitButton toolStripSplitButton_EllipseDraw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EllipseDraw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_FillEllipseDraw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EPsize1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EPsize2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EPsize4;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EPsize8;
+        private System.Windows.Forms.ToolStripSplitButton toolStripSplitButton_FingerDraw;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Mix3x3;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Mix5x5;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_RPsize1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RPsize0;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_EPsize;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EPsize0;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ShellOpen;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Help1;
+        private System.Windows.Forms.ToolStripSplitButton toolStripSplitButton_FloodPot;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_PotAlpha;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_PotFlood4;
+        private System.Windows.Forms.ToolStripComboBox toolStripComboBox_Floodmask;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Pot1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_PotFlood8;
+        private System.Windows.Forms.ToolStripButton toolStripButton_Transparent;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_SetTransparent;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_MeshRectDraw;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_RPsize2;
+        private System.Windows.Forms.ToolStripComboBox toolStripComboBox_RMesh;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RPsizeM;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Quality2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_AlphaXOR;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_AlphaGradient;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Quality1;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Color1;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_View1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ViewPalette;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ViewHistogram;
+        #endregion
+    }
+}
