@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.IO;
-using Zalmevio.CsImaging;
 using System.Drawing;
 using System.Windows.Forms;
 

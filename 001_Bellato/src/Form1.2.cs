@@ -4,12 +4,11 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using Zalmevio;
-using F7m5plugin;
 using SD = System.Diagnostics;
 using W32 = Zalmevio.Win32.CsWin32;
 
-using CI = Zalmevio.CiItem;
-using CD = Zalmevio.CiData;
+using CI = Bellato.CiItem;
+using CD = Bellato.CiData;
 
 namespace Bellato
 {
@@ -676,7 +675,7 @@ namespace Bellato
                         foreach (CI ci in items)
                         {
                             // リニア画像ファイル？
-                            if (ci.CiType >= 1 && ci.CiType <= 10)
+                            if (ci.CiType >= CiTypes.FF_IMAGE_MIN && ci.CiType <= CiTypes.FF_IMAGE_MAX)
                             {
                                 // 読んでみる
                                 Bitmap bmp = _LoadImageFile(ci.OriginalFilename);
@@ -709,7 +708,7 @@ namespace Bellato
         {
             // データ取り出し
             IDataObject ido = Clipboard.GetDataObject();
-            if (ido.GetDataPresent(typestr))
+            if (ido != null && ido.GetDataPresent(typestr))
             {
                 List<CI> list = new List<CI>();
                 byte[] buf = new byte[CD.LEN_CIITEM];

@@ -377,7 +377,7 @@ namespace Bellato
 			// 貼り付け状態のチェック
 			if (!m_inner_clipboard) {
 				IDataObject idt = Clipboard.GetDataObject();
-				if (idt.GetDataPresent(DataFormats.Bitmap)) {
+				if (idt != null && idt.GetDataPresent(DataFormats.Bitmap)) {
 					m_clipPastable = true;
 				} else {
 					m_clipPastable = false;
@@ -559,7 +559,7 @@ namespace Bellato
 			}
 			String msg;
 			String ext = System.IO.Path.GetExtension(fname).ToLower();
-			if (ext == ".jpg") {	// JPEGで保存
+			if (ext == ".jpg" || ext == ".jpeg") {	// JPEGで保存
 				int rt = Imaging7.SaveJPG(bmp,fname,m_save_quality_jpeg,out msg);
 				if (rt != 0) {
 					_DrawStatusState(msg);
@@ -577,7 +577,7 @@ namespace Bellato
 					_DrawStatusState(msg);
 				}
 				return rt;
-			} else if (ext == ".tif") {	// TIFFで保存
+			} else if (ext == ".tif" || ext == ".tiff") {	// TIFFで保存
 				int rt = Imaging7.SaveTIF(bmp,fname,m_save_force24_tiff,m_save_compress_tiff,out msg);
 				if (rt != 0) {
 					_DrawStatusState(msg);

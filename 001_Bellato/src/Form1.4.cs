@@ -42,7 +42,7 @@ namespace Bellato
 				if( !this.menuStrip1.Items.Contains(this.toolStripMenuItem_Draw) )
 					this.menuStrip1.Items.Insert(4, this.toolStripMenuItem_Draw);
 				if( !this.menuStrip1.Items.Contains(this.toolStripMenuItem_Window) )
-					this.menuStrip1.Items.Insert(5, this.toolStripMenuItem_Window);
+					this.menuStrip1.Items.Insert(this.menuStrip1.Items.IndexOf(this.toolStripMenuItem_Help), this.toolStripMenuItem_Window);
 			}
 			else
 			{
@@ -797,8 +797,8 @@ namespace Bellato
 			{
 				FormChild	activechildform = (FormChild)ActiveMdiChild;
 
-				if (m_copy_tracker.Right > activechildform.ClientSize.Width
-					|| m_copy_tracker.Bottom > activechildform.ClientSize.Height)
+				if (m_copy_tracker.Right > activechildform.BitmapSize.Width
+					|| m_copy_tracker.Bottom > activechildform.BitmapSize.Height)
 				{
 					CsWin32.CsBeep(MbSounds.MB_ICONEXCLAMATION);
 					return;

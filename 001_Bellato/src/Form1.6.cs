@@ -156,16 +156,5 @@ namespace Bellato
             penb.Dispose();
             return bmp;
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            // components is released only on an explicit dispose, before the base class cleans up
-            // the form.
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -5,9 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
-using Zalmevio.CsImaging;
-using Zalmevio.CsImaging.Draw;
-using Zalmevio.CsImaging.Filter;
 
 
 namespace Bellato{
