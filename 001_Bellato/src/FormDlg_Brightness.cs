@@ -1,0 +1,284 @@
+/*
+ * Lets the user choose a brightness and a contrast percentage with two sliders and previews the
+ * result. The constructor keeps a reduced copy of the whole image, or of the given rectangle, as
+ * FormDlg_Gamma does. The sliders hold the values: the setters move them (values outside
+ * -100..100 are ignored), and every move redraws the preview from a clone of the copy.
+ */
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Zalmevio.Imaging;
+
+namespace Bellato
+{
+	/// <summary>
+	/// 輝度・コントラスト調整ダイアログ。
+	/// </summary>
+	public class FormDlg_Brightness : System.Windows.Forms.Form
+	{
+		// 読込済み画像フィールド。
+		private System.Drawing.Bitmap		m_bmp;
+
+		// 輝度(%)プロパティ。
+		public  int		BrightnessPercent
+		{
+			get { return	trackBar_brightness.Value; }
+			set { if ( value >= -100  &&  value <= 100 )  trackBar_brightness.Value = value; }
+		}
+		// コントラスト(%)プロパティ。
+		public  int		ContrastPercent
+		{
+			get { return	trackBar_contrast.Value; }
+			set { if ( value >= -100  &&  value <= 100 )  trackBar_contrast.Value = value; }
+		}
+
+		private System.ComponentModel.IContainer components = null;
+		private System.Windows.Forms.Label lbl_src;
+		private System.Windows.Forms.PictureBox pic_src;
+		private System.Windows.Forms.Label lbl_dst;
+		private System.Windows.Forms.PictureBox pic_dst;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.TrackBar trackBar_brightness;
+		private System.Windows.Forms.Label lbl_brightness;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.TrackBar trackBar_contrast;
+		private System.Windows.Forms.Label lbl_contrast;
+		private System.Windows.Forms.Button btn_ok;
+		private System.Windows.Forms.Button btn_cancel;
+
+		///////////////////////////////////////////////////////////////////////
+		// コンストラクタ。
+		public FormDlg_Brightness( Bitmap bmp, Rectangle rect )
+		{
+			InitializeComponent();
+
+			Size	dstSize = pic_src.Size;
+			Size	size;
+			Point	offset;
+			if ( rect == Rectangle.Empty )
+			{	// 選択範囲なし、画像全体が処理対象。
+				if(Imaging7.CalcStretchedSize(bmp.Size, dstSize, out size, out offset))
+					m_bmp = Imaging7.ResizeBitmap(bmp, size.Width, size.Height);
+				else
+					m_bmp = bmp;
+			}
+			else
+			{	// 選択範囲矩形に含まれるビットマップのみ切り出して格納。
+				if(Imaging7.CalcStretchedSize(rect.Size, dstSize, out size, out offset))
+				{
+					Bitmap temp = bmp.Clone(rect, bmp.PixelFormat);
+					m_bmp = Imaging7.ResizeBitmap(temp, size.Width, size.Height);
+					temp.Dispose();
+				}
+				else
+					m_bmp = bmp.Clone(rect, bmp.PixelFormat);
+			}
+
+			// 原画像ピクチャボックスに補正前ビットマップを表示。
+			pic_src.Image = m_bmp;
+		}
+
+		///////////////////////////////////////////////////////////////////////
+		// ロード時の処理。
+		private void FormDlg_Brightness_Load(object sender, System.EventArgs e)
+		{
+			_ShowDstPicture();
+		}
+
+		///////////////////////////////////////////////////////////////////////
+		// トラックバー変更時の処理。
+		private void trackBar_ValueChanged(object sender, System.EventArgs e)
+		{
+			_ShowDstPicture();
+		}
+
+		///////////////////////////////////////////////////////////////////////
+		// 設定値と補正後ビットマップを表示。
+		private void _ShowDstPicture()
+		{
+			lbl_brightness.Text = trackBar_brightness.Value.ToString();
+			lbl_contrast.Text = trackBar_contrast.Value.ToString();
+
+			pic_dst.Image = null;
+			Bitmap	dst = (Bitmap)m_bmp.Clone();
+			Imaging7.BrightnessAdjustment( dst, trackBar_brightness.Value, trackBar_contrast.Value );
+			pic_dst.Image = dst;
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing && components != null )
+			{
+				components.Dispose();
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows フォーム デザイナで生成されたコード 
+		private void InitializeComponent()
+		{
+			this.lbl_src = new System.Windows.Forms.Label();
+			this.pic_src = new System.Windows.Forms.PictureBox();
+			this.lbl_dst = new System.Windows.Forms.Label();
+			this.pic_dst = new System.Windows.Forms.PictureBox();
+			this.label1 = new System.Windows.Forms.Label();
+			this.trackBar_brightness = new System.Windows.Forms.TrackBar();
+			this.lbl_brightness = new System.Windows.Forms.Label();
+			this.label2 = new System.Windows.Forms.Label();
+			this.trackBar_contrast = new System.Windows.Forms.TrackBar();
+			this.lbl_contrast = new System.Windows.Forms.Label();
+			this.btn_ok = new System.Windows.Forms.Button();
+			this.btn_cancel = new System.Windows.Forms.Button();
+			((System.ComponentModel.ISupportInitialize)(this.pic_src)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pic_dst)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.trackBar_brightness)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.trackBar_contrast)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// lbl_src
+			// 
+			this.lbl_src.Location = new System.Drawing.Point(10, 8);
+			this.lbl_src.Name = "lbl_src";
+			this.lbl_src.Size = new System.Drawing.Size(89, 16);
+			this.lbl_src.Text = "原画像";
+			// 
+			// pic_src
+			// 
+			this.pic_src.BackColor = System.Drawing.Color.WhiteSmoke;
+			this.pic_src.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.pic_src.Location = new System.Drawing.Point(10, 26);
+			this.pic_src.Name = "pic_src";
+			this.pic_src.Size = new System.Drawing.Size(120, 120);
+			this.pic_src.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+			this.pic_src.TabStop = false;
+			// 
+			// lbl_dst
+			// 
+			this.lbl_dst.Location = new System.Drawing.Point(140, 8);
+			this.lbl_dst.Name = "lbl_dst";
+			this.lbl_dst.Size = new System.Drawing.Size(89, 16);
+			this.lbl_dst.Text = "補正画像";
+			// 
+			// pic_dst
+			// 
+			this.pic_dst.BackColor = System.Drawing.Color.WhiteSmoke;
+			this.pic_dst.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.pic_dst.Location = new System.Drawing.Point(140, 26);
+			this.pic_dst.Name = "pic_dst";
+			this.pic_dst.Size = new System.Drawing.Size(120, 120);
+			this.pic_dst.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+			this.pic_dst.TabStop = false;
+			// 
+			// label1
+			// 
+			this.label1.Location = new System.Drawing.Point(10, 162);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(120, 16);
+			this.label1.Text = "輝度(%):";
+			// 
+			// trackBar_brightness
+			// 
+			this.trackBar_brightness.AutoSize = false;
+			this.trackBar_brightness.LargeChange = 10;
+			this.trackBar_brightness.Location = new System.Drawing.Point(130, 156);
+			this.trackBar_brightness.Maximum = 100;
+			this.trackBar_brightness.Minimum = -100;
+			this.trackBar_brightness.Name = "trackBar_brightness";
+			this.trackBar_brightness.Size = new System.Drawing.Size(170, 30);
+			this.trackBar_brightness.TabIndex = 0;
+			this.trackBar_brightness.TickFrequency = 20;
+			this.trackBar_brightness.ValueChanged += new System.EventHandler(this.trackBar_ValueChanged);
+			// 
+			// lbl_brightness
+			// 
+			this.lbl_brightness.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.lbl_brightness.Location = new System.Drawing.Point(304, 162);
+			this.lbl_brightness.Name = "lbl_brightness";
+			this.lbl_brightness.Size = new System.Drawing.Size(35, 16);
+			this.lbl_brightness.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// label2
+			// 
+			this.label2.Location = new System.Drawing.Point(10, 198);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(120, 16);
+			this.label2.Text = "コントラスト(%):";
+			// 
+			// trackBar_contrast
+			// 
+			this.trackBar_contrast.AutoSize = false;
+			this.trackBar_contrast.LargeChange = 10;
+			this.trackBar_contrast.Location = new System.Drawing.Point(130, 192);
+			this.trackBar_contrast.Maximum = 100;
+			this.trackBar_contrast.Minimum = -100;
+			this.trackBar_contrast.Name = "trackBar_contrast";
+			this.trackBar_contrast.Size = new System.Drawing.Size(170, 30);
+			this.trackBar_contrast.TabIndex = 1;
+			this.trackBar_contrast.TickFrequency = 20;
+			this.trackBar_contrast.ValueChanged += new System.EventHandler(this.trackBar_ValueChanged);
+			// 
+			// lbl_contrast
+			// 
+			this.lbl_contrast.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.lbl_contrast.Location = new System.Drawing.Point(304, 198);
+			this.lbl_contrast.Name = "lbl_contrast";
+			this.lbl_contrast.Size = new System.Drawing.Size(35, 16);
+			this.lbl_contrast.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// btn_ok
+			// 
+			this.btn_ok.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.btn_ok.Location = new System.Drawing.Point(306, 10);
+			this.btn_ok.Name = "btn_ok";
+			this.btn_ok.Size = new System.Drawing.Size(75, 23);
+			this.btn_ok.TabIndex = 2;
+			this.btn_ok.Text = "OK";
+			this.btn_ok.UseVisualStyleBackColor = true;
+			// 
+			// btn_cancel
+			// 
+			this.btn_cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.btn_cancel.Location = new System.Drawing.Point(306, 38);
+			this.btn_cancel.Name = "btn_cancel";
+			this.btn_cancel.Size = new System.Drawing.Size(75, 23);
+			this.btn_cancel.TabIndex = 3;
+			this.btn_cancel.Text = "キャンセル";
+			this.btn_cancel.UseVisualStyleBackColor = true;
+			// 
+			// FormDlg_Brightness
+			// 
+			this.AcceptButton = this.btn_ok;
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.CancelButton = this.btn_cancel;
+			this.ClientSize = new System.Drawing.Size(390, 234);
+			this.Controls.Add(this.lbl_src);
+			this.Controls.Add(this.pic_src);
+			this.Controls.Add(this.lbl_dst);
+			this.Controls.Add(this.pic_dst);
+			this.Controls.Add(this.label1);
+			this.Controls.Add(this.trackBar_brightness);
+			this.Controls.Add(this.lbl_brightness);
+			this.Controls.Add(this.label2);
+			this.Controls.Add(this.trackBar_contrast);
+			this.Controls.Add(this.lbl_contrast);
+			this.Controls.Add(this.btn_ok);
+			this.Controls.Add(this.btn_cancel);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "FormDlg_Brightness";
+			this.ShowIcon = false;
+			this.ShowInTaskbar = false;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.Text = "輝度・コントラスト調整";
+			this.Load += new System.EventHandler(this.FormDlg_Brightness_Load);
+			((System.ComponentModel.ISupportInitialize)(this.pic_src)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pic_dst)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.trackBar_brightness)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.trackBar_contrast)).EndInit();
+			this.ResumeLayout(false);
+		}
+		#endregion
+	}
+}

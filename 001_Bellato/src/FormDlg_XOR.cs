@@ -1,0 +1,272 @@
+/*
+ * Lets the user choose the R, G and B values to XOR with each pixel and previews the result. The
+ * constructor keeps a reduced copy of the whole image, or of the given rectangle, as FormDlg_Gamma
+ * does. The three number fields hold the colour: the XorColor setter writes them (its alpha is not
+ * used), and every change redraws the preview from a clone of the copy.
+ */
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Zalmevio.Imaging;
+
+namespace Bellato
+{
+	/// <summary>
+	/// XORダイアログ。
+	/// </summary>
+	public class FormDlg_XOR : System.Windows.Forms.Form
+	{
+		// 読込済み画像フィールド。
+		private System.Drawing.Bitmap		m_bmp;
+
+		// XOR色プロパティ。
+		public  Color	XorColor
+		{
+			get { return	Color.FromArgb( (int)num_r.Value, (int)num_g.Value, (int)num_b.Value ); }
+			set { num_r.Value = value.R;  num_g.Value = value.G;  num_b.Value = value.B; }
+		}
+
+		private System.ComponentModel.IContainer components = null;
+		private System.Windows.Forms.Label lbl_src;
+		private System.Windows.Forms.PictureBox pic_src;
+		private System.Windows.Forms.Label lbl_dst;
+		private System.Windows.Forms.PictureBox pic_dst;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.NumericUpDown num_r;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.NumericUpDown num_g;
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.NumericUpDown num_b;
+		private System.Windows.Forms.Button btn_ok;
+		private System.Windows.Forms.Button btn_cancel;
+
+		///////////////////////////////////////////////////////////////////////
+		// コンストラクタ。
+		public FormDlg_XOR( Bitmap bmp, Rectangle rect )
+		{
+			InitializeComponent();
+
+			Size	dstSize = pic_src.Size;
+			Size	size;
+			Point	offset;
+			if ( rect == Rectangle.Empty )
+			{	// 選択範囲なし、画像全体が処理対象。
+				if(Imaging7.CalcStretchedSize(bmp.Size, dstSize, out size, out offset))
+					m_bmp = Imaging7.ResizeBitmap(bmp, size.Width, size.Height);
+				else
+					m_bmp = bmp;
+			}
+			else
+			{	// 選択範囲矩形に含まれるビットマップのみ切り出して格納。
+				if(Imaging7.CalcStretchedSize(rect.Size, dstSize, out size, out offset))
+				{
+					Bitmap temp = bmp.Clone(rect, bmp.PixelFormat);
+					m_bmp = Imaging7.ResizeBitmap(temp, size.Width, size.Height);
+					temp.Dispose();
+				}
+				else
+					m_bmp = bmp.Clone(rect, bmp.PixelFormat);
+			}
+
+			// 原画像ピクチャボックスに補正前ビットマップを表示。
+			pic_src.Image = m_bmp;
+		}
+
+		///////////////////////////////////////////////////////////////////////
+		// ロード時の処理。
+		private void FormDlg_XOR_Load(object sender, System.EventArgs e)
+		{
+			_ShowDstPicture();
+		}
+
+		///////////////////////////////////////////////////////////////////////
+		// 数値変更時の処理。
+		private void num_ValueChanged(object sender, System.EventArgs e)
+		{
+			_ShowDstPicture();
+		}
+
+		///////////////////////////////////////////////////////////////////////
+		// 補正後ピクチャボックスにビットマップを表示。
+		private void _ShowDstPicture()
+		{
+			pic_dst.Image = null;
+			Bitmap	dst = (Bitmap)m_bmp.Clone();
+			Imaging7.XOR( dst, (byte)num_r.Value, (byte)num_g.Value, (byte)num_b.Value );
+			pic_dst.Image = dst;
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing && components != null )
+			{
+				components.Dispose();
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows フォーム デザイナで生成されたコード 
+		private void InitializeComponent()
+		{
+			this.lbl_src = new System.Windows.Forms.Label();
+			this.pic_src = new System.Windows.Forms.PictureBox();
+			this.lbl_dst = new System.Windows.Forms.Label();
+			this.pic_dst = new System.Windows.Forms.PictureBox();
+			this.label1 = new System.Windows.Forms.Label();
+			this.num_r = new System.Windows.Forms.NumericUpDown();
+			this.label2 = new System.Windows.Forms.Label();
+			this.num_g = new System.Windows.Forms.NumericUpDown();
+			this.label3 = new System.Windows.Forms.Label();
+			this.num_b = new System.Windows.Forms.NumericUpDown();
+			this.btn_ok = new System.Windows.Forms.Button();
+			this.btn_cancel = new System.Windows.Forms.Button();
+			((System.ComponentModel.ISupportInitialize)(this.pic_src)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pic_dst)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.num_r)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.num_g)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.num_b)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// lbl_src
+			// 
+			this.lbl_src.Location = new System.Drawing.Point(10, 8);
+			this.lbl_src.Name = "lbl_src";
+			this.lbl_src.Size = new System.Drawing.Size(89, 16);
+			this.lbl_src.Text = "原画像";
+			// 
+			// pic_src
+			// 
+			this.pic_src.BackColor = System.Drawing.Color.WhiteSmoke;
+			this.pic_src.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.pic_src.Location = new System.Drawing.Point(10, 26);
+			this.pic_src.Name = "pic_src";
+			this.pic_src.Size = new System.Drawing.Size(120, 120);
+			this.pic_src.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+			this.pic_src.TabStop = false;
+			// 
+			// lbl_dst
+			// 
+			this.lbl_dst.Location = new System.Drawing.Point(140, 8);
+			this.lbl_dst.Name = "lbl_dst";
+			this.lbl_dst.Size = new System.Drawing.Size(89, 16);
+			this.lbl_dst.Text = "補正画像";
+			// 
+			// pic_dst
+			// 
+			this.pic_dst.BackColor = System.Drawing.Color.WhiteSmoke;
+			this.pic_dst.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.pic_dst.Location = new System.Drawing.Point(140, 26);
+			this.pic_dst.Name = "pic_dst";
+			this.pic_dst.Size = new System.Drawing.Size(120, 120);
+			this.pic_dst.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+			this.pic_dst.TabStop = false;
+			// 
+			// label1
+			// 
+			this.label1.Location = new System.Drawing.Point(10, 160);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(18, 19);
+			this.label1.Text = "R";
+			// 
+			// num_r
+			// 
+			this.num_r.Location = new System.Drawing.Point(30, 158);
+			this.num_r.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
+			this.num_r.Name = "num_r";
+			this.num_r.Size = new System.Drawing.Size(50, 19);
+			this.num_r.TabIndex = 0;
+			this.num_r.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.num_r.ValueChanged += new System.EventHandler(this.num_ValueChanged);
+			// 
+			// label2
+			// 
+			this.label2.Location = new System.Drawing.Point(100, 160);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(18, 19);
+			this.label2.Text = "G";
+			// 
+			// num_g
+			// 
+			this.num_g.Location = new System.Drawing.Point(120, 158);
+			this.num_g.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
+			this.num_g.Name = "num_g";
+			this.num_g.Size = new System.Drawing.Size(50, 19);
+			this.num_g.TabIndex = 1;
+			this.num_g.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.num_g.ValueChanged += new System.EventHandler(this.num_ValueChanged);
+			// 
+			// label3
+			// 
+			this.label3.Location = new System.Drawing.Point(190, 160);
+			this.label3.Name = "label3";
+			this.label3.Size = new System.Drawing.Size(18, 19);
+			this.label3.Text = "B";
+			// 
+			// num_b
+			// 
+			this.num_b.Location = new System.Drawing.Point(210, 158);
+			this.num_b.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
+			this.num_b.Name = "num_b";
+			this.num_b.Size = new System.Drawing.Size(50, 19);
+			this.num_b.TabIndex = 2;
+			this.num_b.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.num_b.ValueChanged += new System.EventHandler(this.num_ValueChanged);
+			// 
+			// btn_ok
+			// 
+			this.btn_ok.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.btn_ok.Location = new System.Drawing.Point(306, 10);
+			this.btn_ok.Name = "btn_ok";
+			this.btn_ok.Size = new System.Drawing.Size(75, 23);
+			this.btn_ok.TabIndex = 3;
+			this.btn_ok.Text = "OK";
+			this.btn_ok.UseVisualStyleBackColor = true;
+			// 
+			// btn_cancel
+			// 
+			this.btn_cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.btn_cancel.Location = new System.Drawing.Point(306, 38);
+			this.btn_cancel.Name = "btn_cancel";
+			this.btn_cancel.Size = new System.Drawing.Size(75, 23);
+			this.btn_cancel.TabIndex = 4;
+			this.btn_cancel.Text = "キャンセル";
+			this.btn_cancel.UseVisualStyleBackColor = true;
+			// 
+			// FormDlg_XOR
+			// 
+			this.AcceptButton = this.btn_ok;
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.CancelButton = this.btn_cancel;
+			this.ClientSize = new System.Drawing.Size(390, 190);
+			this.Controls.Add(this.lbl_src);
+			this.Controls.Add(this.pic_src);
+			this.Controls.Add(this.lbl_dst);
+			this.Controls.Add(this.pic_dst);
+			this.Controls.Add(this.label1);
+			this.Controls.Add(this.num_r);
+			this.Controls.Add(this.label2);
+			this.Controls.Add(this.num_g);
+			this.Controls.Add(this.label3);
+			this.Controls.Add(this.num_b);
+			this.Controls.Add(this.btn_ok);
+			this.Controls.Add(this.btn_cancel);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "FormDlg_XOR";
+			this.ShowIcon = false;
+			this.ShowInTaskbar = false;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.Text = "XOR";
+			this.Load += new System.EventHandler(this.FormDlg_XOR_Load);
+			((System.ComponentModel.ISupportInitialize)(this.pic_src)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pic_dst)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.num_r)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.num_g)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.num_b)).EndInit();
+			this.ResumeLayout(false);
+		}
+		#endregion
+	}
+}
