@@ -536,6 +536,7 @@ namespace Bellato
 			try {
 				try {
 					bmp = new Bitmap(fs);
+					PixelFormat pf = bmp.PixelFormat;	// Monoは未知の形式でも生成時に例外を出さないので、ここで出させる
 				} catch (System.Exception e) {
 					m_errmsg = e.Message;
 					return null;
