@@ -535,7 +535,7 @@ namespace Bellato
 			}
 			try {
 				try {
-					bmp = new Bitmap(fs);
+					bmp = (Bitmap)Image.FromStream(fs);	// Monoのnew Bitmap(Stream)は画像でないファイルでも例外を出さない
 				} catch (System.Exception e) {
 					m_errmsg = e.Message;
 					return null;
