@@ -815,6 +815,8 @@ namespace Bellato
 
 		private void _RotateFlip(string name, Rectangle area, bool undo, RotateFlipType type)
 		{
+			// Mono の libgdiplus は一度描画したビットマップを回転なしで反転しても変わらないので、未描画の複製に替えておく
+			_SetBitmap(_CopyBitmap(m_bmp, m_bmp.PixelFormat));
 			_FilterArea(name, area, undo, true, delegate (Bitmap b)
 			{
 				// 部分領域の回転は正方形のみ
