@@ -126,6 +126,12 @@ namespace Zalmevio.Win32
         {
             try
             {
+                // Mono の再生スレッドは音声デバイスが無いと終わらないので、その時は端末のベルにする
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT && !Directory.Exists("/dev/snd"))
+                {
+                    Console.Beep();
+                    return;
+                }
                 switch (sound)
                 {
                     case MbSounds.MB_ICONHAND: SystemSounds.Hand.Play(); break;

@@ -27,8 +27,13 @@ namespace Bellato.Tests
         }
 
         /// <summary>A fresh main window; extra INI lines (e.g. "[Option]", "BuiltInClipBoard=1") are written first.</summary>
+        private static readonly List<Timer> m_pending = new List<Timer>();
+
         public static Form1 Start(params string[] ini)
         {
+            // an answer that an earlier test left unused must not answer this test's dialogs
+            foreach (Timer t in m_pending) t.Dispose();
+            m_pending.Clear();
             Directory.CreateDirectory(Path.GetDirectoryName(Profile));
             File.WriteAllLines(Profile, ini);
             Form1 form = new Form1();
@@ -87,12 +92,14 @@ namespace Bellato.Tests
         public static void AnswerWhen(Func<Form, bool> match, Action<Form> act)
         {
             Timer t = new Timer { Interval = 50 };
+            m_pending.Add(t);
             t.Tick += (s, e) =>
             {
                 Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && match(x));
                 if (f == null) return;
                 t.Stop();
                 t.Dispose();
+                m_pending.Remove(t);
                 act(f);
             };
             t.Start();
