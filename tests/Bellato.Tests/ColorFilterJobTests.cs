@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Xunit;
+using static Bellato.Tests.Ui;
 using Zalmevio.Imaging;
 
 namespace Bellato.Tests
@@ -145,13 +146,5 @@ namespace Bellato.Tests
             return dst;
         }
 
-        private static int[] Pixels(Bitmap bmp)
-        {
-            var a = new int[bmp.Width * bmp.Height];
-            for (int y = 0; y < bmp.Height; y++)
-                for (int x = 0; x < bmp.Width; x++)
-                    a[y * bmp.Width + x] = bmp.GetPixel(x, y).ToArgb();
-            return a;
-        }
     }
 }

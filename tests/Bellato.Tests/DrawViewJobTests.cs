@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Bellato.Tests.Ui;
 using Zalmevio.Win32;
 
 namespace Bellato.Tests
@@ -16,29 +17,6 @@ namespace Bellato.Tests
     {
         private static readonly int White = Color.White.ToArgb(), Red = Color.Red.ToArgb();
 
-        private static FormChild Open(Form1 form, Bitmap bmp)
-        {
-            Ui.Call(form, "_OpenChildForm", bmp, "");
-            Ui.Pump();
-            return Ui.Child(form);
-        }
-
-        private static Bitmap Solid(int w, int h, Color c)
-        {
-            Bitmap bmp = new Bitmap(w, h, PixelFormat.Format32bppArgb);
-            using (Graphics g = Graphics.FromImage(bmp)) g.Clear(c);
-            return bmp;
-        }
-
-        // Raises a control's mouse event as the user's press would (handler: OnMouseDown/Move/Up).
-        private static void Mouse(Control c, string handler, int x, int y, MouseButtons b = MouseButtons.Left)
-        {
-            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(c, new object[] { new MouseEventArgs(b, 1, x, y, 0) });
-        }
-
-        private static Control Box(FormChild child) => child.Controls[0].Controls[0];
-
         private static void Drag(FormChild child, int x1, int y1, int x2, int y2)
         {
             Mouse(Box(child), "OnMouseDown", x1, y1);
@@ -47,15 +25,6 @@ namespace Bellato.Tests
         }
 
         private static void EndMode(FormChild child) => Mouse(Box(child), "OnMouseDown", 0, 0, MouseButtons.Right);
-
-        private static int[] Pixels(Bitmap bmp)
-        {
-            int[] a = new int[bmp.Width * bmp.Height];
-            for (int y = 0; y < bmp.Height; y++)
-                for (int x = 0; x < bmp.Width; x++)
-                    a[y * bmp.Width + x] = bmp.GetPixel(x, y).ToArgb();
-            return a;
-        }
 
         private static List<Point> Changed(int[] before, Bitmap after)
         {

@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static Bellato.Tests.Ui;
 
 namespace Bellato.Tests
 {
@@ -16,33 +17,6 @@ namespace Bellato.Tests
             Form1 form = Ui.Start("[Option]", "BuiltInClipBoard=1");
             foreach (Bitmap bmp in images) Open(form, bmp);
             return form;
-        }
-
-        // Opens a window the way Open and New do.
-        private static FormChild Open(Form1 form, Bitmap bmp)
-        {
-            Ui.Call(form, "_OpenChildForm", bmp, "");
-            Ui.Pump();
-            return Ui.Child(form);
-        }
-
-        private static Bitmap Solid(int w, int h, Color c)
-        {
-            Bitmap bmp = new Bitmap(w, h, PixelFormat.Format32bppArgb);
-            using (Graphics g = Graphics.FromImage(bmp)) g.Clear(c);
-            return bmp;
-        }
-
-        private static int[] Pixels(Bitmap bmp, Rectangle r)
-        {
-            return Enumerable.Range(0, r.Width * r.Height).Select(i => bmp.GetPixel(r.X + i % r.Width, r.Y + i / r.Width).ToArgb()).ToArray();
-        }
-
-        private static int[] Pixels(Bitmap bmp) => Pixels(bmp, new Rectangle(Point.Empty, bmp.Size));
-
-        private static void Mouse(FormChild child, string handler, MouseButtons button, int x, int y)
-        {
-            Ui.Call(child.Controls[0].Controls[0], handler, new MouseEventArgs(button, 1, x, y, 0));
         }
 
         // The Paste items are enabled by the 0.1 s timer once the clipboard holds an image.

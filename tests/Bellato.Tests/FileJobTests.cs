@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static Bellato.Tests.Ui;
 using Zalmevio.Imaging;
 
 namespace Bellato.Tests
@@ -233,15 +234,6 @@ namespace Bellato.Tests
         private static void PrintDialogOk()
         {
             Ui.AnswerWhen(f => f.GetType().Name == "DialogForm", f => Ui.Controls(f).OfType<Button>().First(b => b.Text == "OK").PerformClick());
-        }
-
-        private static int[] Pixels(Bitmap bmp)
-        {
-            BitmapData bd = bmp.LockBits(new Rectangle(Point.Empty, bmp.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-            int[] px = new int[bmp.Width * bmp.Height];
-            System.Runtime.InteropServices.Marshal.Copy(bd.Scan0, px, 0, px.Length);
-            bmp.UnlockBits(bd);
-            return px;
         }
 
         private static void Near(Color want, Color got, int tol)

@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Bellato.Tests.Ui;
 
 namespace Bellato.Tests
 {
@@ -37,31 +38,7 @@ namespace Bellato.Tests
             return bmp;
         }
 
-        private static Bitmap Solid(int w, int h, Color c)
-        {
-            var bmp = new Bitmap(w, h, PixelFormat.Format32bppArgb);
-            using (var g = Graphics.FromImage(bmp)) g.Clear(c);
-            return bmp;
-        }
-
         private static int Argb(FormChild child, int x, int y) => child.ImageBitmap.GetPixel(x, y).ToArgb();
-
-        private static int[] Pixels(Bitmap bmp)
-        {
-            var a = new int[bmp.Width * bmp.Height];
-            for (int y = 0; y < bmp.Height; y++)
-                for (int x = 0; x < bmp.Width; x++)
-                    a[y * bmp.Width + x] = bmp.GetPixel(x, y).ToArgb();
-            return a;
-        }
-
-        private static TrackerPictureBox Box(FormChild child) => (TrackerPictureBox)child.Controls[0].Controls[0];
-
-        private static void Mouse(FormChild child, string handler, MouseButtons button, int x, int y)
-        {
-            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(Box(child), new object[] { new MouseEventArgs(button, 1, x, y, 0) });
-        }
 
         [Fact]
         public void TrackerAreaOperationChangesOnlyThatAreaAndUndoRestoresTheWholeImage()

@@ -137,6 +137,40 @@ namespace Bellato.Tests
             }
         }
 
+        /// <summary>Opens a window the way Open and New do.</summary>
+        public static FormChild Open(Form1 form, Bitmap bmp)
+        {
+            Call(form, "_OpenChildForm", bmp, "");
+            Pump();
+            return Child(form);
+        }
+
+        public static Bitmap Solid(int w, int h, Color c)
+        {
+            Bitmap bmp = new Bitmap(w, h, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            using (Graphics g = Graphics.FromImage(bmp)) g.Clear(c);
+            return bmp;
+        }
+
+        public static int[] Pixels(Bitmap bmp) => Pixels(bmp, new Rectangle(Point.Empty, bmp.Size));
+
+        public static int[] Pixels(Bitmap bmp, Rectangle r)
+        {
+            return Enumerable.Range(0, r.Width * r.Height).Select(i => bmp.GetPixel(r.X + i % r.Width, r.Y + i / r.Width).ToArgb()).ToArray();
+        }
+
+        /// <summary>The child's TrackerPictureBox (Form → Panel → box).</summary>
+        public static TrackerPictureBox Box(FormChild child) => (TrackerPictureBox)child.Controls[0].Controls[0];
+
+        /// <summary>Raises a control's mouse event as the user's press would (handler: OnMouseDown/Move/Up).</summary>
+        public static void Mouse(Control c, string handler, int x, int y, MouseButtons b = MouseButtons.Left)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(c, new object[] { new MouseEventArgs(b, 1, x, y, 0) });
+        }
+
+        public static void Mouse(FormChild child, string handler, MouseButtons button, int x, int y) => Mouse(Box(child), handler, x, y, button);
+
         /// <summary>A 32bpp image whose pixels all differ.</summary>
         public static Bitmap Pattern(int w, int h)
         {
