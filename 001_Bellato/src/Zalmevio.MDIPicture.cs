@@ -976,6 +976,7 @@ namespace Bellato {
             m_trackerRect_BM = Rectangle.Empty;
             m_trackerRect_LM = Rectangle.Empty;
             m_trackerRect_RM = Rectangle.Empty;
+            m_grip_state = 0;
         }
     }
 }

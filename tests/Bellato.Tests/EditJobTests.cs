@@ -126,6 +126,24 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
+        // The grip that the pointer last rested on belongs to the old frame, not to the new one.
+        [Fact]
+        public void SelectAfterRestingOnTheOldGripDragsANewTracker()
+        {
+            Form1 form = Start(Ui.Pattern(40, 30));
+            FormChild child = Ui.Child(form);
+            foreach (Rectangle r in new[] { new Rectangle(0, 0, 30, 10), new Rectangle(5, 15, 10, 10) })
+            {
+                Ui.Click(form, "toolStripMenuItem_SelectRect");
+                Mouse(child, "OnMouseDown", MouseButtons.Left, r.X, r.Y);
+                Mouse(child, "OnMouseMove", MouseButtons.Left, r.Right - 1, r.Bottom - 1);
+                Mouse(child, "OnMouseUp", MouseButtons.Left, r.Right - 1, r.Bottom - 1);
+                Mouse(child, "OnMouseMove", MouseButtons.None, 2, 2);   // rests on the top-left grip
+                Assert.Equal(r, child.Tracker);
+            }
+            Ui.Close(form);
+        }
+
         // The check is against the image, not the (smaller) window.
         [Fact]
         public void PasteTrackerSetsTheCopiedSelectionInAnImageLargerThanItsWindow()
