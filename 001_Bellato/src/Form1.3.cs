@@ -634,6 +634,9 @@ namespace Bellato
 					FormChild.TrackerChangNotifyEventHandler(ChildForm_TrackerChangeNotify);
 			child.SyringColorSelected += new
 					FormChild.SyringColorSelectedEventHandler(ChildForm_SyringColorSelected);
+			// Mono はウィンドウ一覧やすべて閉じるで MdiChildActivate を送らないので、子の Activated と最後の子の FormClosed でも呼ぶ
+			child.Activated += new System.EventHandler(Form1_MdiChildActivate);
+			child.FormClosed += delegate { if (this.MdiChildren.Length == 0) Form1_MdiChildActivate(this, EventArgs.Empty); };
 			child.Show();		// 表示
 		}
 		/// <summary>

@@ -137,8 +137,11 @@ namespace Bellato
             }
 
             // A vertical flip turns the downward bars into upward bars standing on the bottom
-            // axis.
+            // axis. libgdiplus won't flip a bitmap that has been drawn, so a fresh clone is flipped.
+            g.Dispose();
+            using (Bitmap drawn = bmp) bmp = drawn.Clone(new Rectangle(0, 0, drawn.Width, drawn.Height), drawn.PixelFormat);
             bmp.RotateFlip(RotateFlipType.Rotate180FlipX);
+            g = Graphics.FromImage(bmp);
 
             Font fnt = new Font("Arial Narrow", 8.0f, FontStyle.Regular, GraphicsUnit.Point, 128);
             for (int k = spacecount; k < maxcount; k += spacecount)

@@ -635,8 +635,10 @@ namespace Bellato
 				return;
 			}
 			if (state < 3) return;
-			Rectangle r = Rectangle.FromLTRB(Math.Min(rect.Left, rect.Right), Math.Min(rect.Top, rect.Bottom),
-											 Math.Max(rect.Left, rect.Right), Math.Max(rect.Top, rect.Bottom));
+			// 逆向きのドラッグでは幅・高さが負(終点 - 始点 + 1)なので、始点と終点の画素を含む枠に直す
+			if (rect.Width < 0) rect = Rectangle.FromLTRB(rect.Right - 1, rect.Top, rect.Left + 1, rect.Bottom);
+			if (rect.Height < 0) rect = Rectangle.FromLTRB(rect.Left, rect.Bottom - 1, rect.Right, rect.Top + 1);
+			Rectangle r = rect;
 			r.Intersect(new Rectangle(Point.Empty, m_bmp.Size));
 			if (r.Width <= 0 || r.Height <= 0) return;
 			_Draw("RectangleDraw", delegate (Graphics g)

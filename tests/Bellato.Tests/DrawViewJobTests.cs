@@ -139,17 +139,17 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
-        // Dragged (5,5)-(24,19): the box is (5,5) 20x15.
+        // Dragged (5,5)-(24,19), or back from (24,19) to (5,5): the box is (5,5) 20x15.
         [Theory]
         [InlineData("toolStripMenuItem_RPsize1", "toolStripMenuItem_RectDraw", "frame")]
         [InlineData("toolStripMenuItem_RPsize0", "toolStripMenuItem_RectDraw", "fill")]
         [InlineData("toolStripMenuItem_RPsizeM", "toolStripMenuItem_RectDraw", "mesh")]
-        [InlineData(null, "toolStripMenuItem_FillRectDraw", "fill")]
+        [InlineData(null, "toolStripMenuItem_FillRectDraw", "fill", true)]
         [InlineData(null, "toolStripMenuItem_MeshRectDraw", "mesh")]
         [InlineData("toolStripMenuItem_EPsize1", "toolStripMenuItem_EllipseDraw", "ring")]
         [InlineData("toolStripMenuItem_EPsize0", "toolStripMenuItem_EllipseDraw", "disc")]
         [InlineData(null, "toolStripMenuItem_FillEllipseDraw", "disc")]
-        public void ShapeIsDrawnInTheDraggedRectangle(string size, string item, string shape)
+        public void ShapeIsDrawnInTheDraggedRectangle(string size, string item, string shape, bool back = false)
         {
             Form1 form = Ui.Start();
             FormChild child = Open(form, Solid(40, 30, Color.White));
@@ -158,7 +158,8 @@ namespace Bellato.Tests
             if (size != null) Ui.Click(form, size);
             Ui.Get<ToolStripComboBox>(form, "toolStripComboBox_RMesh").SelectedIndex = 1;   // 10 pixels
             Ui.Click(form, item);
-            Drag(child, 5, 5, 24, 19);
+            if (back) Drag(child, 24, 19, 5, 5);
+            else Drag(child, 5, 5, 24, 19);
             EndMode(child);
 
             Rectangle r = new Rectangle(5, 5, 20, 15);
@@ -329,14 +330,17 @@ namespace Bellato.Tests
         public void HistogramOpensAChartWindowOfTheImage()
         {
             Form1 form = Ui.Start();
-            Open(form, Solid(16, 16, Color.Red));
+            Bitmap bmp = Solid(10, 10, Color.FromArgb(10, 20, 30));
+            using (Graphics g = Graphics.FromImage(bmp)) g.FillRectangle(new SolidBrush(Color.FromArgb(200, 100, 50)), 0, 6, 10, 4);
+            Open(form, bmp);
             Ui.Click(form, "toolStripMenuItem_ViewHistogram");
             Assert.Equal(2, form.MdiChildren.Length);
             Bitmap chart = Ui.Child(form).ImageBitmap;
             Assert.Equal(new Size(310, 270), chart.Size);
-            Color red = chart.GetPixel(5 + 255, 150), blank = chart.GetPixel(5 + 100, 150);
-            Assert.True(red.R > 100 && red.G < 50, red.ToString());
-            Assert.True(blank.R < 100 && blank.G < 100 && blank.B < 100, blank.ToString());
+            // the 40-pixel bar of red 200 stands on the bottom line, two thirds as high as the 60-pixel ones
+            Color low = chart.GetPixel(5 + 200, 250), high = chart.GetPixel(5 + 200, 30);
+            Assert.True(low.R > 100 && low.G < 50, low.ToString());
+            Assert.True(high.R < 100 && high.G < 100 && high.B < 100, high.ToString());
             Ui.Close(form);
         }
     }

@@ -69,6 +69,22 @@ namespace Bellato.Tests
             Ui.Child(form).Touched = true;
             Ui.Click(form, "toolStripMenuItem_CloseAll");
             Assert.Empty(form.MdiChildren);
+            Assert.Equal("", Ui.Get<ToolStripItem>(form, "toolStripStatusLabel_Size").Text);
+            Assert.DoesNotContain(Ui.Get<ToolStripItem>(form, "toolStripMenuItem_Color"), form.MainMenuStrip.Items.Cast<ToolStripItem>());
+            Ui.Close(form);
+        }
+
+        [Fact]
+        public void WindowListActivatesTheChosenWindowAndShowsItsSize()
+        {
+            Form1 form = Ui.Start();
+            FormChild first = Ui.Open(form, Ui.Solid(30, 20, Color.Red));
+            Ui.Open(form, Ui.Solid(16, 8, Color.Red));
+            Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItem_Window").ShowDropDown();
+            Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItem_Window").DropDownItems.Cast<ToolStripItem>().First(i => i.Text.EndsWith(first.Text)).PerformClick();
+            Ui.Pump();
+            Assert.Same(first, form.ActiveMdiChild);
+            Assert.Equal("  30 x   20", Ui.Get<ToolStripItem>(form, "toolStripStatusLabel_Size").Text);
             Ui.Close(form);
         }
 
