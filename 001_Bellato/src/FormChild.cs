@@ -193,47 +193,47 @@ namespace Bellato
 		{
 			if (m_bmp.PixelFormat == PixelFormat.Format1bppIndexed && area.IsEmpty)
 			{
-				_Apply("Flip", undo, delegate { return Imaging7.FlipBpp1Indexed(m_bmp); });
+				_Apply("上下反転", undo, delegate { return Imaging7.FlipBpp1Indexed(m_bmp); });
 				return;
 			}
-			_RotateFlip("Flip", area, undo, RotateFlipType.RotateNoneFlipY);
+			_RotateFlip("上下反転", area, undo, RotateFlipType.RotateNoneFlipY);
 		}
 		public void Mirror(Rectangle area, bool undo)
 		{
 			if (m_bmp.PixelFormat == PixelFormat.Format1bppIndexed && area.IsEmpty)
 			{
-				_Apply("Mirror", undo, delegate { return Imaging7.MirrorBpp1Indexed(m_bmp); });
+				_Apply("左右反転", undo, delegate { return Imaging7.MirrorBpp1Indexed(m_bmp); });
 				return;
 			}
-			_RotateFlip("Mirror", area, undo, RotateFlipType.RotateNoneFlipX);
+			_RotateFlip("左右反転", area, undo, RotateFlipType.RotateNoneFlipX);
 		}
 		public void RotateRight(Rectangle area, bool undo)
 		{
-			_RotateFlip("RotateRight", area, undo, RotateFlipType.Rotate90FlipNone);
+			_RotateFlip("右90度回転", area, undo, RotateFlipType.Rotate90FlipNone);
 		}
 		public void RotateLeft(Rectangle area, bool undo)
 		{
-			_RotateFlip("RotateLeft", area, undo, RotateFlipType.Rotate270FlipNone);
+			_RotateFlip("左90度回転", area, undo, RotateFlipType.Rotate270FlipNone);
 		}
 		public void Brightness(Rectangle area, bool undo, int brightness, int contrast)
 		{
-			_Filter("Brightness", area, undo, delegate (Bitmap b) { return Imaging7.BrightnessAdjustment(b, brightness, contrast); });
+			_Filter("輝度・コントラスト調整", area, undo, delegate (Bitmap b) { return Imaging7.BrightnessAdjustment(b, brightness, contrast); });
 		}
 		public void Gamma(Rectangle area, bool undo, double gamma)
 		{
-			_Filter("Gamma", area, undo, delegate (Bitmap b) { return Imaging7.GammaAdjustment(b, gamma); });
+			_Filter("ガンマ補正", area, undo, delegate (Bitmap b) { return Imaging7.GammaAdjustment(b, gamma); });
 		}
 		public void RGBTone(Rectangle area, bool undo, int r, int g, int b)
 		{
-			_Filter("RGBTone", area, undo, delegate (Bitmap bmp) { return Imaging7.RGBToneAdjustment(bmp, r, g, b); });
+			_Filter("カラートーン調整", area, undo, delegate (Bitmap bmp) { return Imaging7.RGBToneAdjustment(bmp, r, g, b); });
 		}
 		public void RGBSwap(Rectangle area, bool undo, int swapmode)
 		{
-			_Filter("RGBSwap", area, undo, delegate (Bitmap b) { return Imaging7.RGBSwapPlane(b, swapmode); });
+			_Filter("RGBプレーン入れ替え", area, undo, delegate (Bitmap b) { return Imaging7.RGBSwapPlane(b, swapmode); });
 		}
 		public void NegaPosi(Rectangle area, bool undo)
 		{
-			_Filter("NegaPosi", area, undo, delegate (Bitmap b) { return Imaging7.XOR(b, 255, 255, 255); });
+			_Filter("ネガポジ反転", area, undo, delegate (Bitmap b) { return Imaging7.XOR(b, 255, 255, 255); });
 		}
 		public void XOR(Rectangle area, bool undo, Color color)
 		{
@@ -241,84 +241,84 @@ namespace Bellato
 		}
 		public void HalfTone(Rectangle area, bool undo, int percent)
 		{
-			_Filter("HalfTone", area, undo, delegate (Bitmap b) { return Imaging7.HalfToneAdjustment(b, percent); });
+			_Filter("ハーフトーン", area, undo, delegate (Bitmap b) { return Imaging7.HalfToneAdjustment(b, percent); });
 		}
 		public void GrayScale(Rectangle area, bool undo)
 		{
-			_Filter("GrayScale", area, undo, delegate (Bitmap b) { return Imaging7.GrayScale(b); });
+			_Filter("グレイスケール", area, undo, delegate (Bitmap b) { return Imaging7.GrayScale(b); });
 		}
 		public void Sepia(Rectangle area, bool undo)
 		{
-			_Filter("Sepia", area, undo, delegate (Bitmap b) { return Imaging7.Sepia(b); });
+			_Filter("セピア", area, undo, delegate (Bitmap b) { return Imaging7.Sepia(b); });
 		}
 		// mode 0:色相回転, 1:色相固定
 		public void Hue(Rectangle area, bool undo, int value, int mode)
 		{
-			_Filter("Hue", area, undo, delegate (Bitmap b)
+			_Filter("色相回転・固定", area, undo, delegate (Bitmap b)
 			{
 				return (mode == 0) ? Imaging7.HueRotate(b, value) : Imaging7.HueFix(b, value);
 			});
 		}
 		public void EdgeEnhance(Rectangle area, bool undo, int enhance_mode)
 		{
-			_Filter("EdgeEnhance", area, undo, delegate (Bitmap b) { return Imaging7.EdgeEnhance(b, enhance_mode); });
+			_Filter("輪郭強調・平滑化", area, undo, delegate (Bitmap b) { return Imaging7.EdgeEnhance(b, enhance_mode); });
 		}
 		public void BandPassRGB(Rectangle area, bool undo, Imaging7.BandParamRGB param)
 		{
-			_Filter("BandPassRGB", area, undo, delegate (Bitmap b) { return Imaging7.BandPassRGB(b, param); });
+			_Filter("RGBバンドパスフィルタ", area, undo, delegate (Bitmap b) { return Imaging7.BandPassRGB(b, param); });
 		}
 		public void BandPassHSV(Rectangle area, bool undo, Imaging7.BandParamHSV param)
 		{
-			_Filter("BandPassHSV", area, undo, delegate (Bitmap b) { return Imaging7.BandPassHSV(b, param); });
+			_Filter("HSVバンドパスフィルタ", area, undo, delegate (Bitmap b) { return Imaging7.BandPassHSV(b, param); });
 		}
 		public void Emboss(Rectangle area, bool undo)
 		{
-			_Filter("Emboss", area, undo, delegate (Bitmap b) { return Imaging7.Emboss(b); });
+			_Filter("エンボス", area, undo, delegate (Bitmap b) { return Imaging7.Emboss(b); });
 		}
 		public void ContourDefinition(Rectangle area, bool undo, int mode, int threshold)
 		{
-			_Filter("ContourDefinition", area, undo, delegate (Bitmap b) { return Imaging7.ContourDefinition(b, mode, threshold); });
+			_Filter("輪郭抽出", area, undo, delegate (Bitmap b) { return Imaging7.ContourDefinition(b, mode, threshold); });
 		}
 		public void Posterization(Rectangle area, bool undo, int rbits, int gbits, int bbits)
 		{
-			_Filter("Posterization", area, undo, delegate (Bitmap b) { return Imaging7.Posterization(b, rbits, gbits, bbits); });
+			_Filter("ポスタリゼーション", area, undo, delegate (Bitmap b) { return Imaging7.Posterization(b, rbits, gbits, bbits); });
 		}
 		public void Solarizatoion(Rectangle area, bool undo, int mapmode)
 		{
-			_Filter("Solarization", area, undo, delegate (Bitmap b) { return Imaging7.Solarization(b, mapmode); });
+			_Filter("ソラリゼーション", area, undo, delegate (Bitmap b) { return Imaging7.Solarization(b, mapmode); });
 		}
 		public void Mosaic(Rectangle area, bool undo, Size block)
 		{
-			_Filter("Mosaic", area, undo, delegate (Bitmap b) { return Imaging7.Mosaic(b, block); });
+			_Filter("モザイク", area, undo, delegate (Bitmap b) { return Imaging7.Mosaic(b, block); });
 		}
 		public void Denoising(Rectangle area, bool undo)
 		{
-			_Filter("Denoising", area, undo, delegate (Bitmap b) { return Imaging7.DenoisingByMedianFilter(b); });
+			_Filter("ノイズ除去", area, undo, delegate (Bitmap b) { return Imaging7.DenoisingByMedianFilter(b); });
 		}
 		// アルファ処理は矩形を直接渡す
 		public void AlphaXOR(Rectangle area, bool undo)
 		{
 			Rectangle rect;
-			if (!_ClipArea("AlphaXOR", area, false, out rect)) return;
-			_Apply("AlphaXOR", undo, delegate { return Imaging7.AlphaXOR(m_bmp, rect); });
+			if (!_ClipArea("α値の反転", area, false, out rect)) return;
+			_Apply("α値の反転", undo, delegate { return Imaging7.AlphaXOR(m_bmp, rect); });
 		}
 		public void AlphaGradient(Rectangle area, bool undo, byte[] alpha)
 		{
 			Rectangle rect;
-			if (!_ClipArea("AlphaGradient", area, false, out rect)) return;
+			if (!_ClipArea("α値のグラデーション", area, false, out rect)) return;
 			if (rect.Width < 2 || rect.Height < 2)
 			{
-				_Fail("AlphaGradient", "幅と高さは2ピクセル以上必要です。");
+				_Fail("α値のグラデーション", "幅と高さは2ピクセル以上必要です。");
 				return;
 			}
-			_Apply("AlphaGradient", undo, delegate { return Imaging7.AlphaGradient(m_bmp, rect, alpha); });
+			_Apply("α値のグラデーション", undo, delegate { return Imaging7.AlphaGradient(m_bmp, rect, alpha); });
 		}
 
 		// Q0マスク処理(トラッカー左上からブロック単位に切り詰めた領域)
 		public void Q0MaskProcess(Rectangle area, bool undo, int mode, bool nega, int bsizex, int bsizey, string cpcode)
 		{
 			Rectangle rect;
-			if (!_ClipArea("Q0Mask", area, false, out rect)) return;
+			if (!_ClipArea("マスク処理", area, false, out rect)) return;
 			switch (mode)
 			{
 				case 0:		// Q0マスク
@@ -342,10 +342,10 @@ namespace Bellato
 			}
 			if (rect.Width <= 0 || rect.Height <= 0)
 			{
-				_Fail("Q0Mask", "マスク処理領域がブロックサイズより小さいです。");
+				_Fail("マスク処理", "マスク処理領域がブロックサイズより小さいです。");
 				return;
 			}
-			_Filter("Q0Mask", rect, undo, delegate (Bitmap b)
+			_Filter("マスク処理", rect, undo, delegate (Bitmap b)
 			{
 				switch (mode)
 				{
@@ -366,7 +366,7 @@ namespace Bellato
 		// 実画サイズで、トラッカー(無ければ画像)の左上に、その内側だけ貼り付ける
 		public void PasteInto(Bitmap bmp, bool undo)
 		{
-			_PasteAt("PasteInto", bmp, pic_view.Tracker, undo);
+			_PasteAt("既存選択領域に貼り付け", bmp, pic_view.Tracker, undo);
 		}
 		// 以下はラバーバンドで位置を決めてから貼り付ける
 		public void StartPasteTo(Bitmap bmp, bool undo)
@@ -492,16 +492,16 @@ namespace Bellato
 			{
 				if (mode == MODE_PASTE)
 				{
-					_PasteAt("PasteTo", bmp, rect, m_mode_undo);
+					_PasteAt("領域を選択して貼り付け", bmp, rect, m_mode_undo);
 				}
 				else if (mode == MODE_IMADD)
 				{
 					using (Bitmap overlay = _CopyBitmap(bmp, PixelFormat.Format32bppArgb))
 					{
 						int addmode = m_type;
-						_Filter("ImageAdd", rect, m_mode_undo, delegate (Bitmap b)
+						_Filter("イメージの加算", rect, m_mode_undo, delegate (Bitmap b)
 						{
-							return (b.Size != overlay.Size) ? -1 : Imaging7.ImageAdd(b, overlay, addmode);
+							return Imaging7.ImageAdd(b, overlay, addmode);
 						});
 					}
 				}
@@ -510,9 +510,9 @@ namespace Bellato
 					using (Bitmap overlay = _CopyBitmap(bmp, PixelFormat.Format32bppRgb))
 					{
 						Color key = m_keycolor;
-						_Filter("ImageOverwrite", rect, m_mode_undo, delegate (Bitmap b)
+						_Filter("イメージの加算", rect, m_mode_undo, delegate (Bitmap b)
 						{
-							return (b.Size != overlay.Size) ? -1 : Imaging7.ImageOverwrite(b, overlay, key);
+							return Imaging7.ImageOverwrite(b, overlay, key);
 						});
 					}
 				}
@@ -542,7 +542,7 @@ namespace Bellato
 				}
 				else
 				{
-					_Apply("SetTransparentColor", true, delegate { return Imaging7.SetTransparentColor(m_bmp, c); });
+					_Apply("透過色指定", true, delegate { return Imaging7.SetTransparentColor(m_bmp, c); });
 				}
 			}
 			_EndMode();
@@ -556,7 +556,7 @@ namespace Bellato
 			if (state == 1 && insideTracker)
 			{
 				Rectangle rect = pic_view.Tracker;
-				_Draw("FillRectangle", delegate (Graphics g)
+				_Draw("塗りつぶしポット", delegate (Graphics g)
 				{
 					using (SolidBrush brush = new SolidBrush(m_color)) g.FillRectangle(brush, rect);
 				});
@@ -571,7 +571,7 @@ namespace Bellato
 			if (state == 1)
 			{
 				if (!_Inside(point)) return;
-				_Apply("FloodFill", m_mode_undo, delegate
+				_Apply("塗りつぶしポット", m_mode_undo, delegate
 				{
 					if (m_type == 1) return Imaging7.FloodFill8(m_bmp, point, m_color, m_floodmask);
 					return Imaging7.FloodFill4(m_bmp, point, m_color, m_floodmask);
@@ -589,7 +589,7 @@ namespace Bellato
 		{
 			if (state == 3)
 			{
-				_Draw("PixelDraw", delegate (Graphics g)
+				_Draw("ペン描画", delegate (Graphics g)
 				{
 					using (SolidBrush brush = new SolidBrush(m_color))
 					{
@@ -613,7 +613,7 @@ namespace Bellato
 		{
 			if (state == 3)
 			{
-				_Draw("LineDraw", delegate (Graphics g)
+				_Draw("ライン描画", delegate (Graphics g)
 				{
 					using (Pen pen = new Pen(m_color, m_pensize)) g.DrawLine(pen, p1, p2);
 				});
@@ -641,7 +641,7 @@ namespace Bellato
 			Rectangle r = rect;
 			r.Intersect(new Rectangle(Point.Empty, m_bmp.Size));
 			if (r.Width <= 0 || r.Height <= 0) return;
-			_Draw("RectangleDraw", delegate (Graphics g)
+			_Draw("描画", delegate (Graphics g)
 			{
 				using (Pen pen = new Pen(m_color, m_pensize))
 				using (SolidBrush brush = new SolidBrush(m_color))
@@ -949,8 +949,7 @@ namespace Bellato
 
 		#region Windows フォーム デザイナで生成されたコード
 		/// <summary>
-		/// pic_view sits inside pnl_view, so the form that owns contextMenuStrip_Zoom is its
-		/// Parent.Parent, as TrackerPictureBox expects.
+		/// pic_view は pnl_view の中に置く(TrackerPictureBox は Parent.Parent のフォームの contextMenuStrip_Zoom を使う)
 		/// </summary>
 		private void InitializeComponent()
 		{

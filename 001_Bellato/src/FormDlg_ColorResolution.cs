@@ -136,27 +136,73 @@ namespace Bellato
 			// 
 			// groupBox1
 			// 
-			RadioButton[] radios = new RadioButton[] { this.rdo_none, this.rdo_bpp1, this.rdo_bpp4, this.rdo_bpp8, this.rdo_gray8 };
-			string[] names = new string[] { "rdo_none", "rdo_bpp1", "rdo_bpp4", "rdo_bpp8", "rdo_gray8" };
-			string[] texts = new string[] { "変更しない", "2色 (1bpp)", "16色 (4bpp)", "256色 (8bpp)", "256階調グレー (8bpp)" };
-			for( int i=0; i<radios.Length; i++ ) {
-				radios[i].Location = new Point(10, 18 + i*22);
-				radios[i].Size = new Size(180, 18);
-				radios[i].Name = names[i];
-				radios[i].TabIndex = i;
-				radios[i].Tag = i.ToString();
-				radios[i].Text = texts[i];
-				radios[i].UseVisualStyleBackColor = true;
-				radios[i].CheckedChanged += new EventHandler(this.radio_CheckedChanged);
-				this.groupBox1.Controls.Add(radios[i]);
-			}
-			this.rdo_none.Checked = true;
+			this.groupBox1.Controls.Add(this.rdo_none);
+			this.groupBox1.Controls.Add(this.rdo_bpp1);
+			this.groupBox1.Controls.Add(this.rdo_bpp4);
+			this.groupBox1.Controls.Add(this.rdo_bpp8);
+			this.groupBox1.Controls.Add(this.rdo_gray8);
 			this.groupBox1.Location = new Point(10, 58);
 			this.groupBox1.Name = "groupBox1";
 			this.groupBox1.Size = new Size(200, 132);
 			this.groupBox1.TabIndex = 0;
 			this.groupBox1.TabStop = false;
 			this.groupBox1.Text = "色解像度";
+			// 
+			// rdo_none
+			// 
+			this.rdo_none.Checked = true;
+			this.rdo_none.Location = new Point(10, 18);
+			this.rdo_none.Name = "rdo_none";
+			this.rdo_none.Size = new Size(180, 18);
+			this.rdo_none.TabIndex = 0;
+			this.rdo_none.Tag = "0";
+			this.rdo_none.Text = "変更しない";
+			this.rdo_none.UseVisualStyleBackColor = true;
+			this.rdo_none.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_bpp1
+			// 
+			this.rdo_bpp1.Location = new Point(10, 40);
+			this.rdo_bpp1.Name = "rdo_bpp1";
+			this.rdo_bpp1.Size = new Size(180, 18);
+			this.rdo_bpp1.TabIndex = 1;
+			this.rdo_bpp1.Tag = "1";
+			this.rdo_bpp1.Text = "2色 (1bpp)";
+			this.rdo_bpp1.UseVisualStyleBackColor = true;
+			this.rdo_bpp1.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_bpp4
+			// 
+			this.rdo_bpp4.Location = new Point(10, 62);
+			this.rdo_bpp4.Name = "rdo_bpp4";
+			this.rdo_bpp4.Size = new Size(180, 18);
+			this.rdo_bpp4.TabIndex = 2;
+			this.rdo_bpp4.Tag = "2";
+			this.rdo_bpp4.Text = "16色 (4bpp)";
+			this.rdo_bpp4.UseVisualStyleBackColor = true;
+			this.rdo_bpp4.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_bpp8
+			// 
+			this.rdo_bpp8.Location = new Point(10, 84);
+			this.rdo_bpp8.Name = "rdo_bpp8";
+			this.rdo_bpp8.Size = new Size(180, 18);
+			this.rdo_bpp8.TabIndex = 3;
+			this.rdo_bpp8.Tag = "3";
+			this.rdo_bpp8.Text = "256色 (8bpp)";
+			this.rdo_bpp8.UseVisualStyleBackColor = true;
+			this.rdo_bpp8.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_gray8
+			// 
+			this.rdo_gray8.Location = new Point(10, 106);
+			this.rdo_gray8.Name = "rdo_gray8";
+			this.rdo_gray8.Size = new Size(180, 18);
+			this.rdo_gray8.TabIndex = 4;
+			this.rdo_gray8.Tag = "4";
+			this.rdo_gray8.Text = "256階調グレー (8bpp)";
+			this.rdo_gray8.UseVisualStyleBackColor = true;
+			this.rdo_gray8.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
 			// 
 			// FormDlg_ColorResolution
 			// 

@@ -310,26 +310,48 @@ namespace Bellato
 			// 
 			// groupBox1
 			// 
-			RadioButton[] radios = new RadioButton[] { this.rdo_near, this.rdo_center, this.rdo_far };
-			string[] names = new string[] { "rdo_near", "rdo_center", "rdo_far" };
-			string[] texts = new string[] { "左・上寄せ", "中央", "右・下寄せ" };
-			for( int i=0; i<radios.Length; i++ ) {
-				radios[i].Location = new Point(10 + i*92, 18);
-				radios[i].Size = new Size(86, 18);
-				radios[i].Name = names[i];
-				radios[i].TabIndex = i;
-				radios[i].Tag = i.ToString();
-				radios[i].Text = texts[i];
-				radios[i].UseVisualStyleBackColor = true;
-				radios[i].CheckedChanged += new EventHandler(this.radio_CheckedChanged);
-				this.groupBox1.Controls.Add(radios[i]);
-			}
+			this.groupBox1.Controls.Add(this.rdo_near);
+			this.groupBox1.Controls.Add(this.rdo_center);
+			this.groupBox1.Controls.Add(this.rdo_far);
 			this.groupBox1.Location = new Point(10, 180);
 			this.groupBox1.Name = "groupBox1";
 			this.groupBox1.Size = new Size(284, 44);
 			this.groupBox1.TabIndex = 6;
 			this.groupBox1.TabStop = false;
 			this.groupBox1.Text = "配置";
+			// 
+			// rdo_near
+			// 
+			this.rdo_near.Location = new Point(10, 18);
+			this.rdo_near.Name = "rdo_near";
+			this.rdo_near.Size = new Size(86, 18);
+			this.rdo_near.TabIndex = 0;
+			this.rdo_near.Tag = "0";
+			this.rdo_near.Text = "左・上寄せ";
+			this.rdo_near.UseVisualStyleBackColor = true;
+			this.rdo_near.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_center
+			// 
+			this.rdo_center.Location = new Point(102, 18);
+			this.rdo_center.Name = "rdo_center";
+			this.rdo_center.Size = new Size(86, 18);
+			this.rdo_center.TabIndex = 1;
+			this.rdo_center.Tag = "1";
+			this.rdo_center.Text = "中央";
+			this.rdo_center.UseVisualStyleBackColor = true;
+			this.rdo_center.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_far
+			// 
+			this.rdo_far.Location = new Point(194, 18);
+			this.rdo_far.Name = "rdo_far";
+			this.rdo_far.Size = new Size(86, 18);
+			this.rdo_far.TabIndex = 2;
+			this.rdo_far.Tag = "2";
+			this.rdo_far.Text = "右・下寄せ";
+			this.rdo_far.UseVisualStyleBackColor = true;
+			this.rdo_far.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
 			// 
 			// chk_vertical
 			// 

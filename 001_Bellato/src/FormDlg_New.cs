@@ -2,8 +2,9 @@
  * Asks for the kind and size of a new image and its four corner colours (top-left, top-right,
  * bottom-left, bottom-right, the order of FormDlg_AlphaGrad's corners). The type radios carry the
  * NewType values 0 to 7 as Tags; Load checks the one for NewType and the handler records it. The
- * colour bar and the four-corner gradient divide by width-1, so those two types raise the width's
- * minimum to 2. Width and height are read straight from the spinners, colours from the swatches.
+ * colour bar divides by width-1, and the four-corner gradient writes each row's last pixel after
+ * its first, which runs past the image at width 1, so those two types raise the width's minimum
+ * to 2. Width and height are read straight from the spinners, colours from the swatches.
  */
 using System;
 using System.ComponentModel;
@@ -163,27 +164,108 @@ namespace Bellato
 			// 
 			// groupBox1
 			// 
-			RadioButton[] radios = new RadioButton[] { this.rdo_type0, this.rdo_type1, this.rdo_type2, this.rdo_type3,
-													   this.rdo_type4, this.rdo_type5, this.rdo_type6, this.rdo_type7 };
-			string[] texts = new string[] { "単色", "カラーバー", "横グラデーション", "縦グラデーション",
-											"斜めグラデーション(＼)", "斜めグラデーション(／)", "4点グラデーション", "4隅補間グラデーション" };
-			for( int i=0; i<radios.Length; i++ ) {
-				radios[i].Location = new Point(10, 18 + i*24);
-				radios[i].Size = new Size(150, 18);
-				radios[i].Name = "rdo_type" + i;
-				radios[i].TabIndex = i;
-				radios[i].Tag = i.ToString();
-				radios[i].Text = texts[i];
-				radios[i].UseVisualStyleBackColor = true;
-				radios[i].CheckedChanged += new EventHandler(this.radio_CheckedChanged);
-				this.groupBox1.Controls.Add(radios[i]);
-			}
+			this.groupBox1.Controls.Add(this.rdo_type0);
+			this.groupBox1.Controls.Add(this.rdo_type1);
+			this.groupBox1.Controls.Add(this.rdo_type2);
+			this.groupBox1.Controls.Add(this.rdo_type3);
+			this.groupBox1.Controls.Add(this.rdo_type4);
+			this.groupBox1.Controls.Add(this.rdo_type5);
+			this.groupBox1.Controls.Add(this.rdo_type6);
+			this.groupBox1.Controls.Add(this.rdo_type7);
 			this.groupBox1.Location = new Point(10, 10);
 			this.groupBox1.Name = "groupBox1";
 			this.groupBox1.Size = new Size(170, 212);
 			this.groupBox1.TabIndex = 0;
 			this.groupBox1.TabStop = false;
 			this.groupBox1.Text = "種類";
+			// 
+			// rdo_type0
+			// 
+			this.rdo_type0.Location = new Point(10, 18);
+			this.rdo_type0.Name = "rdo_type0";
+			this.rdo_type0.Size = new Size(150, 18);
+			this.rdo_type0.TabIndex = 0;
+			this.rdo_type0.Tag = "0";
+			this.rdo_type0.Text = "単色";
+			this.rdo_type0.UseVisualStyleBackColor = true;
+			this.rdo_type0.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_type1
+			// 
+			this.rdo_type1.Location = new Point(10, 42);
+			this.rdo_type1.Name = "rdo_type1";
+			this.rdo_type1.Size = new Size(150, 18);
+			this.rdo_type1.TabIndex = 1;
+			this.rdo_type1.Tag = "1";
+			this.rdo_type1.Text = "カラーバー";
+			this.rdo_type1.UseVisualStyleBackColor = true;
+			this.rdo_type1.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_type2
+			// 
+			this.rdo_type2.Location = new Point(10, 66);
+			this.rdo_type2.Name = "rdo_type2";
+			this.rdo_type2.Size = new Size(150, 18);
+			this.rdo_type2.TabIndex = 2;
+			this.rdo_type2.Tag = "2";
+			this.rdo_type2.Text = "横グラデーション";
+			this.rdo_type2.UseVisualStyleBackColor = true;
+			this.rdo_type2.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_type3
+			// 
+			this.rdo_type3.Location = new Point(10, 90);
+			this.rdo_type3.Name = "rdo_type3";
+			this.rdo_type3.Size = new Size(150, 18);
+			this.rdo_type3.TabIndex = 3;
+			this.rdo_type3.Tag = "3";
+			this.rdo_type3.Text = "縦グラデーション";
+			this.rdo_type3.UseVisualStyleBackColor = true;
+			this.rdo_type3.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_type4
+			// 
+			this.rdo_type4.Location = new Point(10, 114);
+			this.rdo_type4.Name = "rdo_type4";
+			this.rdo_type4.Size = new Size(150, 18);
+			this.rdo_type4.TabIndex = 4;
+			this.rdo_type4.Tag = "4";
+			this.rdo_type4.Text = "斜めグラデーション(＼)";
+			this.rdo_type4.UseVisualStyleBackColor = true;
+			this.rdo_type4.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_type5
+			// 
+			this.rdo_type5.Location = new Point(10, 138);
+			this.rdo_type5.Name = "rdo_type5";
+			this.rdo_type5.Size = new Size(150, 18);
+			this.rdo_type5.TabIndex = 5;
+			this.rdo_type5.Tag = "5";
+			this.rdo_type5.Text = "斜めグラデーション(／)";
+			this.rdo_type5.UseVisualStyleBackColor = true;
+			this.rdo_type5.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_type6
+			// 
+			this.rdo_type6.Location = new Point(10, 162);
+			this.rdo_type6.Name = "rdo_type6";
+			this.rdo_type6.Size = new Size(150, 18);
+			this.rdo_type6.TabIndex = 6;
+			this.rdo_type6.Tag = "6";
+			this.rdo_type6.Text = "4点グラデーション";
+			this.rdo_type6.UseVisualStyleBackColor = true;
+			this.rdo_type6.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
+			// 
+			// rdo_type7
+			// 
+			this.rdo_type7.Location = new Point(10, 186);
+			this.rdo_type7.Name = "rdo_type7";
+			this.rdo_type7.Size = new Size(150, 18);
+			this.rdo_type7.TabIndex = 7;
+			this.rdo_type7.Tag = "7";
+			this.rdo_type7.Text = "4隅補間グラデーション";
+			this.rdo_type7.UseVisualStyleBackColor = true;
+			this.rdo_type7.CheckedChanged += new EventHandler(this.radio_CheckedChanged);
 			// 
 			// label1
 			// 
@@ -231,25 +313,57 @@ namespace Bellato
 			this.label3.Text = "4隅の色:";
 			this.label3.TextAlign = ContentAlignment.MiddleLeft;
 			// 
-			// panel1 (左上, 右上, 左下, 右下)
+			// panel1
 			// 
-			Button[] swatches = new Button[] { this.btn_color1, this.btn_color2, this.btn_color3, this.btn_color4 };
-			Point[] corners = new Point[] { new Point(-1, -1), new Point(69, -1), new Point(-1, 49), new Point(69, 49) };
-			for( int i=0; i<swatches.Length; i++ ) {
-				swatches[i].FlatStyle = FlatStyle.Flat;
-				swatches[i].Location = corners[i];
-				swatches[i].Name = "btn_color" + (i+1);
-				swatches[i].Size = new Size(30, 20);
-				swatches[i].TabIndex = i;
-				swatches[i].Tag = i.ToString();
-				swatches[i].Click += new EventHandler(this.btn_color_Click);
-				this.panel1.Controls.Add(swatches[i]);
-			}
+			this.panel1.Controls.Add(this.btn_color1);
+			this.panel1.Controls.Add(this.btn_color2);
+			this.panel1.Controls.Add(this.btn_color3);
+			this.panel1.Controls.Add(this.btn_color4);
 			this.panel1.BorderStyle = BorderStyle.FixedSingle;
 			this.panel1.Location = new Point(190, 92);
 			this.panel1.Name = "panel1";
 			this.panel1.Size = new Size(100, 70);
 			this.panel1.TabIndex = 3;
+			// 
+			// btn_color1 (左上)
+			// 
+			this.btn_color1.FlatStyle = FlatStyle.Flat;
+			this.btn_color1.Location = new Point(-1, -1);
+			this.btn_color1.Name = "btn_color1";
+			this.btn_color1.Size = new Size(30, 20);
+			this.btn_color1.TabIndex = 0;
+			this.btn_color1.Tag = "0";
+			this.btn_color1.Click += new EventHandler(this.btn_color_Click);
+			// 
+			// btn_color2 (右上)
+			// 
+			this.btn_color2.FlatStyle = FlatStyle.Flat;
+			this.btn_color2.Location = new Point(69, -1);
+			this.btn_color2.Name = "btn_color2";
+			this.btn_color2.Size = new Size(30, 20);
+			this.btn_color2.TabIndex = 1;
+			this.btn_color2.Tag = "1";
+			this.btn_color2.Click += new EventHandler(this.btn_color_Click);
+			// 
+			// btn_color3 (左下)
+			// 
+			this.btn_color3.FlatStyle = FlatStyle.Flat;
+			this.btn_color3.Location = new Point(-1, 49);
+			this.btn_color3.Name = "btn_color3";
+			this.btn_color3.Size = new Size(30, 20);
+			this.btn_color3.TabIndex = 2;
+			this.btn_color3.Tag = "2";
+			this.btn_color3.Click += new EventHandler(this.btn_color_Click);
+			// 
+			// btn_color4 (右下)
+			// 
+			this.btn_color4.FlatStyle = FlatStyle.Flat;
+			this.btn_color4.Location = new Point(69, 49);
+			this.btn_color4.Name = "btn_color4";
+			this.btn_color4.Size = new Size(30, 20);
+			this.btn_color4.TabIndex = 3;
+			this.btn_color4.Tag = "3";
+			this.btn_color4.Click += new EventHandler(this.btn_color_Click);
 			// 
 			// FormDlg_New
 			// 

@@ -34,8 +34,8 @@ namespace Zalmevio.Win32
         {
             string val = _ReadValue(section, key, inifile);
             if (val == null) return def;
-            if (val == "1" || string.Equals(val, "true", StringComparison.OrdinalIgnoreCase)) return true;
-            if (val == "0" || string.Equals(val, "false", StringComparison.OrdinalIgnoreCase)) return false;
+            if (val == "1") return true;
+            if (val == "0") return false;
             return def;
         }
 
@@ -134,10 +134,7 @@ namespace Zalmevio.Win32
                 }
                 switch (sound)
                 {
-                    case MbSounds.MB_ICONHAND: SystemSounds.Hand.Play(); break;
-                    case MbSounds.MB_ICONQUESTION: SystemSounds.Question.Play(); break;
                     case MbSounds.MB_ICONEXCLAMATION: SystemSounds.Exclamation.Play(); break;
-                    case MbSounds.MB_ICONASTERISK: SystemSounds.Asterisk.Play(); break;
                     default: SystemSounds.Beep.Play(); break;
                 }
             }

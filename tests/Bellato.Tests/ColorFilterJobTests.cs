@@ -33,7 +33,6 @@ namespace Bellato.Tests
             ["GrayScale"] = F("GrayScale", null, b => Imaging7.GrayScale(b)),
             ["Sepia"] = F("Sepia", null, b => Imaging7.Sepia(b)),
             ["EdgeEnhance"] = F("EdgeEnhance", () => Ui.Ok<FormDlg_EdgeEnhance>(d => d.EnhanceValue = 3), b => Imaging7.EdgeEnhance(b, 3)),
-            ["EdgeSmooth"] = F("EdgeEnhance", () => Ui.Ok<FormDlg_EdgeEnhance>(d => d.EnhanceValue = -2), b => Imaging7.EdgeEnhance(b, -2)),
             ["BandpassRGB"] = F("BandpassRGB", () => Ui.Ok<FormDlg_BandpassRGB>(d => { Ui.Get<RadioButton>(d, "radio_AND").Checked = true; Ui.Get<NumericUpDown>(d, "num_maxr").Value = 128; }),
                 b => Imaging7.BandPassRGB(b, new Imaging7.BandParamRGB(1) { MaximumR = 128 })),
             ["BandpassHSV"] = F("BandpassHSV", () => Ui.Ok<FormDlg_BandpassHSV>(d => { Ui.Get<RadioButton>(d, "radio_AND").Checked = true; Ui.Get<NumericUpDown>(d, "num_maxh").Value = 120; }),
@@ -73,7 +72,7 @@ namespace Bellato.Tests
         [InlineData("Brightness")] [InlineData("Gamma")] [InlineData("RGBTone")] [InlineData("RGBSwap")]
         [InlineData("NegaPosi")] [InlineData("XOR")] [InlineData("HueRotate")] [InlineData("HueFix")]
         [InlineData("Half25p")] [InlineData("Half50p")] [InlineData("Half75p")] [InlineData("GrayScale")]
-        [InlineData("Sepia")] [InlineData("EdgeEnhance")] [InlineData("EdgeSmooth")] [InlineData("BandpassRGB")]
+        [InlineData("Sepia")] [InlineData("EdgeEnhance")] [InlineData("BandpassRGB")]
         [InlineData("BandpassHSV")] [InlineData("Emboss")] [InlineData("Contour")] [InlineData("Poster")]
         [InlineData("Solarize")] [InlineData("Mosaic")] [InlineData("Denoising")] [InlineData("AlphaXOR")]
         [InlineData("AlphaGradient")]

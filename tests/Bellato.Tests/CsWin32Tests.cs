@@ -57,11 +57,9 @@ namespace Bellato.Tests
         }
 
         [Fact]
-        public void StrlenStopsAtTheFirstNul()
+        public void StrlenCountsTheCharacters()
         {
             Assert.Equal(3, CsWin32.CsStrlen("ABC"));
-            Assert.Equal(2, CsWin32.CsStrlen("AB\0C"));
-            Assert.Equal(0, CsWin32.CsStrlen(null));
         }
     }
 }

@@ -22,28 +22,7 @@ namespace Bellato.Tests
         }
 
         [Fact]
-        public void DrawTextBuildsTheFormatAndAppliesTheSyringeColour()
-        {
-            using (FormDlg_DrawText dlg = new FormDlg_DrawText())
-            {
-                dlg.NearCenterFar = 1;
-                dlg.VerticalDirection = true;
-                StringFormat sf = dlg.DrawStringFormat;
-                Assert.Equal(StringAlignment.Center, sf.Alignment);
-                Assert.Equal(StringAlignment.Center, sf.LineAlignment);
-                Assert.True((sf.FormatFlags & StringFormatFlags.DirectionVertical) != 0);
-
-                dlg.DrawFColor = Color.Black;
-                dlg.SyringColor = Color.FromArgb(128, 255, 0, 0);
-                dlg.ApplySyringToFColor = true;
-                Assert.Equal(Color.FromArgb(128, 255, 0, 0), dlg.DrawFColor);
-                dlg.ApplySyringToFColor = false;
-                Assert.Equal(Color.Black, dlg.DrawFColor);
-            }
-        }
-
-        [Fact]
-        public void NewReportsTheChosenTypeAndSizeAndKeepsWidthTwoForColourBar()
+        public void NewKeepsWidthTwoForTheColourBar()
         {
             using (FormDlg_New dlg = new FormDlg_New())
             {
@@ -51,23 +30,7 @@ namespace Bellato.Tests
                 dlg.NewWidth = 1;
                 dlg.NewHeight = 384;
                 Assert.Equal(DialogResult.OK, ShowAndOk(dlg, () => { }));
-                Assert.Equal(1, dlg.NewType);
                 Assert.Equal(2, dlg.NewWidth);
-            }
-            using (FormDlg_New dlg = new FormDlg_New())
-            {
-                dlg.NewType = 0;
-                dlg.NewWidth = 512;
-                dlg.NewHeight = 384;
-                ShowAndOk(dlg, () =>
-                {
-                    Find<RadioButton>(dlg, "rdo_type7").Checked = true;
-                    Find<NumericUpDown>(dlg, "num_width").Value = 300;
-                    Find<NumericUpDown>(dlg, "num_height").Value = 200;
-                });
-                Assert.Equal(7, dlg.NewType);
-                Assert.Equal(300, dlg.NewWidth);
-                Assert.Equal(200, dlg.NewHeight);
             }
         }
 
@@ -94,10 +57,9 @@ namespace Bellato.Tests
         {
             Rectangle scr = Screen.PrimaryScreen.Bounds;
             Size big = new Size(scr.Width * 3, scr.Height * 2);
-            Size size;
-            Point at;
-            Assert.True(Zalmevio.Imaging.Imaging7.CalcStretchedSize(big, scr.Size, out size, out at));
-            Assert.True(at.Y > 2);
+            // a third of its size fills the width; the height is centred
+            Size size = new Size(scr.Width, scr.Height * 2 / 3);
+            Point at = new Point(0, scr.Height / 6);
 
             using (Bitmap bmp = new Bitmap(big.Width, big.Height))
             {

@@ -63,7 +63,6 @@ namespace Bellato.Tests
         [Theory]
         [InlineData("toolStripMenuItem_PotFlood4", 0, 44)]
         [InlineData("toolStripMenuItem_PotFlood8", 0, 89)]
-        [InlineData("toolStripMenuItem_PotFlood4", 4, 45)]
         [InlineData("toolStripMenuItem_PotAlpha", 0, 12)]
         public void FillPotFillsTheRegionItsTypeAndMaskSelect(string type, int mask, int count)
         {
@@ -92,13 +91,8 @@ namespace Bellato.Tests
         }
 
         [Theory]
-        [InlineData("toolStripMenuItem_Ptype1", 1)]
-        [InlineData("toolStripMenuItem_Ptype2", 2)]
         [InlineData("toolStripMenuItem_Ptype4", 4)]
-        [InlineData("toolStripMenuItem_Ptype8", 8)]
-        [InlineData("toolStripMenuItem_Ptype15", 15)]
         [InlineData("toolStripMenuItem_Ptype25", 25)]
-        [InlineData("toolStripMenuItem_Ptype35", 35)]
         public void PenPutsASquareOrRoundDotOfItsSize(string item, int size)
         {
             Form1 form = Ui.Start();

@@ -17,6 +17,9 @@ namespace Bellato.Tests
     /// </summary>
     public static class Ui
     {
+        // The tests' settings live in a fresh folder, not in the user's ~/.config (Mono reads XDG_CONFIG_HOME on every GetFolderPath).
+        static Ui() { Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TempDir()); }
+
         public static string Profile => Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"SampleWorks\Bellato"), "Bellato.ini");
 
         public static string TempDir()

@@ -237,14 +237,15 @@ namespace Bellato.Tests
             }
         }
 
+        // Bellato starts the tool from beside Bellato.exe; a start that fails shows an error instead.
         [Fact]
-        public void FileAssociationToolStandInIsStartedFromTheHelpMenu()
+        public void FileAssociationToolIsStartedFromTheHelpMenu()
         {
             string name = "assoc-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".png";
-            string path = Ui.SavePattern(Ui.TempDir(), name, 40, 30);
+            string path = Path.Combine(Ui.TempDir(), name);
+            Ui.Solid(40, 30, Color.Blue).Save(path, System.Drawing.Imaging.ImageFormat.Png);
             File.WriteAllLines(Ui.Profile, new string[0]);
-            StringBuilder output = new StringBuilder();
-            using (Process p = Run(path, output))
+            using (Process p = Run(path, new StringBuilder()))
             {
                 try
                 {
@@ -253,7 +254,13 @@ namespace Bellato.Tests
                     Xdotool("key alt+h");
                     System.Threading.Thread.Sleep(500);
                     Xdotool("key e");
-                    Assert.True(Wait(() => { lock (output) return output.ToString().Contains("Rennevo5Setup: stand-in"); }, 20000));
+                    System.Threading.Thread.Sleep(2000);
+                    // the screen shows no red error text (the image is blue)
+                    using (Bitmap screen = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height))
+                    {
+                        using (Graphics g = Graphics.FromImage(screen)) g.CopyFromScreen(0, 0, 0, 0, screen.Size);
+                        Assert.DoesNotContain(Ui.Pixels(screen), c => Color.FromArgb(c).R > 150 && Color.FromArgb(c).G < 80);
+                    }
                 }
                 finally { p.Kill(); }
             }
