@@ -61,10 +61,10 @@ namespace Bellato.Tests
 
         // 10x10 white, black diagonal x+y==9, near-white at (1,1); filled red from (0,0) or inside the tracker.
         [Theory]
-        [InlineData("toolStripMenuItem_PotFlood4", 0, 44)]
-        [InlineData("toolStripMenuItem_PotFlood8", 0, 89)]
-        [InlineData("toolStripMenuItem_PotAlpha", 0, 12)]
-        public void FillPotFillsTheRegionItsTypeAndMaskSelect(string type, int mask, int count)
+        [InlineData("toolStripMenuItem_PotFlood4", 44)]
+        [InlineData("toolStripMenuItem_PotFlood8", 89)]
+        [InlineData("toolStripMenuItem_PotAlpha", 12)]
+        public void FillPotFillsTheRegionItsTypeSelects(string type, int count)
         {
             Form1 form = Ui.Start();
             Bitmap bmp = Solid(10, 10, Color.White);
@@ -76,7 +76,7 @@ namespace Bellato.Tests
             int[] before = Pixels(child.ImageBitmap);
             Ui.Set(form, "m_syring_color", Color.Red);
             Ui.Click(form, type);
-            Ui.Get<ToolStripComboBox>(form, "toolStripComboBox_Floodmask").SelectedIndex = mask;
+            Ui.Get<ToolStripComboBox>(form, "toolStripComboBox_Floodmask").SelectedIndex = 0;   // no colour mask
 
             Ui.Click(form, "toolStripMenuItem_FloodPot");
             Mouse(Box(child), "OnMouseDown", type == "toolStripMenuItem_PotAlpha" ? 7 : 0, 0);

@@ -80,8 +80,9 @@ namespace Bellato.Tests
             Form1 form = Ui.Start();
             FormChild first = Ui.Open(form, Ui.Solid(30, 20, Color.Red));
             Ui.Open(form, Ui.Solid(16, 8, Color.Red));
-            Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItem_Window").ShowDropDown();
-            Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItem_Window").DropDownItems.Cast<ToolStripItem>().First(i => i.Text.EndsWith(first.Text)).PerformClick();
+            ToolStripMenuItem list = Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItem_Window");
+            list.ShowDropDown();
+            list.DropDownItems.Cast<ToolStripItem>().First(i => i.Text.EndsWith(first.Text)).PerformClick();
             Ui.Pump();
             Assert.Same(first, form.ActiveMdiChild);
             Assert.Equal("  30 x   20", Ui.Get<ToolStripItem>(form, "toolStripStatusLabel_Size").Text);
