@@ -42,10 +42,9 @@ namespace Bellato
         }
 
         /// <summary>
-        /// The setter only stores the value for Load to copy into the numeric box. It must lie
-        /// between the box's Minimum and the Maximum set by _ChangeButton, or NumericUpDown throws
-        /// when Load assigns it. The getter reads the box itself, so after closing it returns
-        /// whatever value the chosen type left there.
+        /// The setter only stores the value for Load to copy into the numeric box. Load lowers it
+        /// to the Maximum set by _ChangeButton when it lies above. The getter reads the box
+        /// itself, so after closing it returns whatever value the chosen type left there.
         /// </summary>
         public int BlockSizeX
         {
@@ -134,12 +133,12 @@ namespace Bellato
                     rdo_mask7.Checked = true;
                     break;
             }
-            // This must run first, so the values assigned next are checked against the type's
+            // This must run first, so the values assigned next are held to the type's
             // Maximum. They then replace whatever values _ChangeButton just set, for every type.
             _ChangeButton();
 
-            num_bsize_x.Value = m_set_bsizex;
-            num_bsize_y.Value = m_set_bsizey;
+            num_bsize_x.Value = Math.Min(m_set_bsizex, num_bsize_x.Maximum);
+            num_bsize_y.Value = Math.Min(m_set_bsizey, num_bsize_y.Maximum);
 
             _CalcBlock();
 
@@ -307,9 +306,9 @@ namespace Bellato
 
         /// <summary>
         /// For each type this sets the allowed range, the starting block size and which inputs the
-        /// user may change. Maximum is set before Value in each branch, so the new value is checked
-        /// against the new range. Types 1 and 2 lock in 16×1 and 1×16. Types 5 and 6 start at 8 on
-        /// their one editable axis.
+        /// user may change. Maximum is set before Value in each branch, and a value above it is
+        /// lowered to it. Types 1 and 2 lock in 16×1 and 1×16. Types 5 and 6 start at 8 on their
+        /// one editable axis.
         /// </summary>
         private void _ChangeButton()
         {
@@ -336,8 +335,8 @@ namespace Bellato
                         txt_cpcode.Text = "";
                     }
 
-                    num_bsize_x.Value = m_prev_bsize;
-                    num_bsize_y.Value = m_prev_bsize;
+                    num_bsize_x.Value = Math.Min(m_prev_bsize, max);
+                    num_bsize_y.Value = Math.Min(m_prev_bsize, max);
                     num_bsize_x.Enabled = true;
                     num_bsize_y.Enabled = false;
                     btn_bsize2x2.Enabled = true;
@@ -350,7 +349,7 @@ namespace Bellato
 
                     pnl_cp.Enabled = false;
 
-                    num_bsize_x.Value = 16;
+                    num_bsize_x.Value = Math.Min(16, num_bsize_x.Maximum);
                     num_bsize_y.Value = 1;
                     num_bsize_x.Enabled = false;
                     num_bsize_y.Enabled = false;
@@ -365,7 +364,7 @@ namespace Bellato
                     pnl_cp.Enabled = false;
 
                     num_bsize_x.Value = 1;
-                    num_bsize_y.Value = 16;
+                    num_bsize_y.Value = Math.Min(16, num_bsize_y.Maximum);
                     num_bsize_x.Enabled = false;
                     num_bsize_y.Enabled = false;
                     btn_bsize2x2.Enabled = false;
@@ -378,7 +377,7 @@ namespace Bellato
 
                     pnl_cp.Enabled = false;
 
-                    num_bsize_x.Value = 8;
+                    num_bsize_x.Value = Math.Min(8, num_bsize_x.Maximum);
                     num_bsize_y.Value = 1;
                     num_bsize_x.Enabled = true;
                     num_bsize_y.Enabled = false;
@@ -393,7 +392,7 @@ namespace Bellato
                     pnl_cp.Enabled = false;
 
                     num_bsize_x.Value = 1;
-                    num_bsize_y.Value = 8;
+                    num_bsize_y.Value = Math.Min(8, num_bsize_y.Maximum);
                     num_bsize_x.Enabled = false;
                     num_bsize_y.Enabled = true;
                     btn_bsize2x2.Enabled = false;

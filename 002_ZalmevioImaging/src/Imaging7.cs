@@ -2717,23 +2717,24 @@ namespace Zalmevio.Imaging
     	public byte[] Get3x3R(int x, int y) { return(_Get3x3(x, y, 2)); }
 			/// <summary>
 			/// Returns the 3x3 neighbourhood of one channel in row-major order. Out-of-image
-			/// neighbours repeat the nearest edge pixel. Width or height 1 indexes out of range.
+			/// neighbours repeat the nearest edge pixel, also at width or height 1.
 			/// </summary>
 			private byte[] _Get3x3(int x, int y, int offset)
 			{
 				byte[] arpix=new byte[9];
 				int main_ofs=y*m_stride+(x<<2)+offset;
+				int r=(m_width>1)?4:0, d=(m_height>1)?m_stride:0;
 				if(y==0) {
 					if(x==0) {
 						arpix[0]=m_buff[main_ofs];
 						arpix[1]=m_buff[main_ofs];
-						arpix[2]=m_buff[main_ofs+4];
+						arpix[2]=m_buff[main_ofs+r];
 						arpix[3]=m_buff[main_ofs];
 						arpix[4]=m_buff[main_ofs];
-						arpix[5]=m_buff[main_ofs+4];
-						arpix[6]=m_buff[main_ofs+m_stride];
-						arpix[7]=m_buff[main_ofs+m_stride];
-						arpix[8]=m_buff[main_ofs+m_stride+4];
+						arpix[5]=m_buff[main_ofs+r];
+						arpix[6]=m_buff[main_ofs+d];
+						arpix[7]=m_buff[main_ofs+d];
+						arpix[8]=m_buff[main_ofs+d+r];
 					}
 					else if(x==m_width-1) {
 						arpix[0]=m_buff[main_ofs-4];
@@ -2742,9 +2743,9 @@ namespace Zalmevio.Imaging
 						arpix[3]=m_buff[main_ofs-4];
 						arpix[4]=m_buff[main_ofs];
 						arpix[5]=m_buff[main_ofs];
-						arpix[6]=m_buff[main_ofs+m_stride-4];
-						arpix[7]=m_buff[main_ofs+m_stride];
-						arpix[8]=m_buff[main_ofs+m_stride];
+						arpix[6]=m_buff[main_ofs+d-4];
+						arpix[7]=m_buff[main_ofs+d];
+						arpix[8]=m_buff[main_ofs+d];
 					}
 					else {
 						arpix[0]=m_buff[main_ofs-4];
@@ -2753,22 +2754,22 @@ namespace Zalmevio.Imaging
 						arpix[3]=m_buff[main_ofs-4];
 						arpix[4]=m_buff[main_ofs];
 						arpix[5]=m_buff[main_ofs+4];
-						arpix[6]=m_buff[main_ofs+m_stride-4];
-						arpix[7]=m_buff[main_ofs+m_stride];
-						arpix[8]=m_buff[main_ofs+m_stride+4];
+						arpix[6]=m_buff[main_ofs+d-4];
+						arpix[7]=m_buff[main_ofs+d];
+						arpix[8]=m_buff[main_ofs+d+4];
 					}
 				}
 				else if(y==m_height-1) {
 					if(x==0) {
 						arpix[0]=m_buff[main_ofs-m_stride];
 						arpix[1]=m_buff[main_ofs-m_stride];
-						arpix[2]=m_buff[main_ofs-m_stride+4];
+						arpix[2]=m_buff[main_ofs-m_stride+r];
 						arpix[3]=m_buff[main_ofs];
 						arpix[4]=m_buff[main_ofs];
-						arpix[5]=m_buff[main_ofs+4];
+						arpix[5]=m_buff[main_ofs+r];
 						arpix[6]=m_buff[main_ofs];
 						arpix[7]=m_buff[main_ofs];
-						arpix[8]=m_buff[main_ofs+4];
+						arpix[8]=m_buff[main_ofs+r];
 					}
 					else if(x==m_width-1) {
 						arpix[0]=m_buff[main_ofs-m_stride-4];
@@ -2796,13 +2797,13 @@ namespace Zalmevio.Imaging
 				else if(x==0) {
 					arpix[0]=m_buff[main_ofs-m_stride];
 					arpix[1]=m_buff[main_ofs-m_stride];
-					arpix[2]=m_buff[main_ofs-m_stride+4];
+					arpix[2]=m_buff[main_ofs-m_stride+r];
 					arpix[3]=m_buff[main_ofs];
 					arpix[4]=m_buff[main_ofs];
-					arpix[5]=m_buff[main_ofs+4];
+					arpix[5]=m_buff[main_ofs+r];
 					arpix[6]=m_buff[main_ofs+m_stride];
 					arpix[7]=m_buff[main_ofs+m_stride];
-					arpix[8]=m_buff[main_ofs+m_stride+4];
+					arpix[8]=m_buff[main_ofs+m_stride+r];
 				}
 				else if(x==m_width-1) {
 					arpix[0]=m_buff[main_ofs-m_stride-4];

@@ -100,6 +100,25 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
+        // issue 16: a 1-pixel-wide area comes out as the middle of the same column widened to three
+        [Fact]
+        public void EmbossOnAOnePixelWideAreaRepeatsTheEdgePixel()
+        {
+            Form1 form = Ui.Start();
+            FormChild child = Ui.Open(form, Ui.Pattern(20, 10));
+            Rectangle area = new Rectangle(5, 0, 1, 10);
+            Assert.True(child.SetTracker(area));
+            using (Bitmap wide = new Bitmap(3, 10, PixelFormat.Format32bppArgb))
+            {
+                for (int y = 0; y < 10; y++)
+                    for (int x = 0; x < 3; x++) wide.SetPixel(x, y, child.ImageBitmap.GetPixel(5, y));
+                Assert.Equal(0, Imaging7.Emboss(wide));
+                Ui.Click(form, "toolStripMenuItem_Emboss");
+                Assert.Equal(Pixels(wide, new Rectangle(1, 0, 1, 10)), Pixels(child.ImageBitmap, area));
+            }
+            Ui.Close(form);
+        }
+
         // Copy a 4x3 block holding black (0,0) and the key colour (3,2), then place it at (9,7) with a click.
         [Theory]
         [InlineData("ImAddOriginal", 0)]

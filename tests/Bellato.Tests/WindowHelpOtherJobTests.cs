@@ -206,6 +206,29 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
+        // issue 16: the first use's block 8 (negative on) is lowered to the 6×6 selection instead of ending the program
+        [Fact]
+        public void CtrlQOnASelectionSmallerThanTheBlockUsesTheLargestBlockThatFits()
+        {
+            Form1 form = Ui.Start("[Option]", "Q0MaskEnable=1");
+            FormChild child = Ui.Open(form, Ui.Pattern(32, 32));
+            Rectangle area = new Rectangle(2, 2, 6, 6);
+            Assert.True(child.SetTracker(area));
+            Bitmap expected = new Bitmap(child.ImageBitmap);
+            using (Bitmap sub = expected.Clone(area, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
+            {
+                Assert.Equal(0, Q0Imaging.Q0Mask(sub, 6, true));
+                Zalmevio.Imaging.Imaging7.CopyBitmap(sub, 0, 0, expected, area.X, area.Y, area.Width, area.Height);
+            }
+            decimal block = 0;
+            Ui.Answer<FormDlg_Q0Mask>(d => { block = Ui.Get<NumericUpDown>(d, "num_bsize_x").Value; Ui.Get<Button>(d, "btn_ok").PerformClick(); });
+            Ui.Call(form, "OnKeyPress", new KeyPressEventArgs((char)0x11));
+            Ui.Pump();
+            Assert.Equal(6, block);
+            Assert.Equal(Ui.Pixels(expected), Ui.Pixels(child.ImageBitmap));
+            Ui.Close(form);
+        }
+
         [Fact]
         public void StatusBarShowsZoomSizeDepthAndTracker()
         {
