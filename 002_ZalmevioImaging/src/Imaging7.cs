@@ -395,8 +395,9 @@ namespace Zalmevio.Imaging
 		public static Bitmap ResizeBitmap(Bitmap srcbmp, int new_width, int new_height,
 		                                  PixelOffsetMode offsetmode, InterpolationMode interpmode)
 		{
-			// 描画先
-			Bitmap outpbitmap=new Bitmap(new_width, new_height, srcbmp.PixelFormat);
+			// 描画先 (インデックスカラーには描画できないので32bppARGB)
+			PixelFormat outpformat=((srcbmp.PixelFormat & PixelFormat.Indexed)!=0) ? PixelFormat.Format32bppArgb : srcbmp.PixelFormat;
+			Bitmap outpbitmap=new Bitmap(new_width, new_height, outpformat);
 			// 描画元に描画先と同じ大きさの画像を描画
 			Graphics g=Graphics.FromImage(outpbitmap);
 			g.PixelOffsetMode=offsetmode;
@@ -596,7 +597,8 @@ namespace Zalmevio.Imaging
 			byte[] buff_src=new byte[buffsize_src];
 			System.Runtime.InteropServices.Marshal.Copy(bdata_src.Scan0, buff_src, 0, buffsize_src);
 			rc=new Rectangle(Point.Empty, dst_bmp.Size);
-			BitmapData bdata_dst=dst_bmp.LockBits(rc, ImageLockMode.ReadWrite, dst_bmp.PixelFormat);
+			// 同じビットマップ内のコピーは一つのロックを共有する
+			BitmapData bdata_dst=(dst_bmp==src_bmp) ? bdata_src : dst_bmp.LockBits(rc, ImageLockMode.ReadWrite, dst_bmp.PixelFormat);
 			int buffsize_dst=bdata_dst.Stride*dst_bmp.Height;
 			int stride_dst=bdata_dst.Stride;
 			byte[] buff_dst=new byte[buffsize_dst];
@@ -616,7 +618,7 @@ namespace Zalmevio.Imaging
 			// バッファ−＞画像バッファ転送
 			System.Runtime.InteropServices.Marshal.Copy(buff_dst, 0, bdata_dst.Scan0, buffsize_dst);
 			// Unlock
-			src_bmp.UnlockBits(bdata_src); dst_bmp.UnlockBits(bdata_dst);
+			src_bmp.UnlockBits(bdata_src); if(dst_bmp!=src_bmp) { dst_bmp.UnlockBits(bdata_dst); }
 			return(0);
     }
 

@@ -85,6 +85,20 @@ namespace Bellato.Tests
             }
         }
 
+        // issue 21: Graphics can't draw on an indexed bitmap, so an indexed image resizes into a 32bpp one
+        [Fact]
+        public void ResizeOfAnIndexedImageGivesA32bppImage()
+        {
+            var src = new Bitmap(4, 4, PixelFormat.Format8bppIndexed);
+            var pal = src.Palette;
+            pal.Entries[0] = Color.FromArgb(255, 10, 200, 30);
+            src.Palette = pal;
+            var bmp = Imaging7.ResizeBitmap(src, 8, 6);
+            Assert.Equal(PixelFormat.Format32bppArgb, bmp.PixelFormat);
+            Assert.Equal(new Size(8, 6), bmp.Size);
+            Assert.Equal(pal.Entries[0].ToArgb(), bmp.GetPixel(4, 3).ToArgb());
+        }
+
         [Fact]
         public void HandMadeRleTgaLoads()
         {
