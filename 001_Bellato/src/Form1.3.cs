@@ -47,6 +47,8 @@ namespace Bellato
 				int  result = this._SaveImageFile(frm.ImageBitmap,frm.ImageFileName);
 				if (result == 0) {
 					frm.SetSavedFileInfo(frm.ImageFileName);
+				} else {
+					e.Cancel = true;	// 保存できなければ閉じない
 				}
 			}
 		}
@@ -376,7 +378,12 @@ namespace Bellato
 		{
 			// 貼り付け状態のチェック
 			if (!m_inner_clipboard) {
-				IDataObject idt = Clipboard.GetDataObject();
+				IDataObject idt = null;
+				try {
+					idt = Clipboard.GetDataObject();
+				} catch (System.Runtime.InteropServices.ExternalException) {
+					// 他のプロセスが使用中のときは貼り付け不可として次の周期に任せる
+				}
 				if (idt != null && idt.GetDataPresent(DataFormats.Bitmap)) {
 					m_clipPastable = true;
 				} else {
@@ -535,7 +542,9 @@ namespace Bellato
 			}
 			try {
 				try {
-					bmp = new Bitmap(fs);
+					MemoryStream ms = new MemoryStream();	// Bitmapが生きている間は元のストリームが要るので、閉じないメモリ上の複製から作る
+					fs.CopyTo(ms);
+					bmp = new Bitmap(ms);
 					PixelFormat pf = bmp.PixelFormat;	// Monoは未知の形式でも生成時に例外を出さないので、ここで出させる
 				} catch (System.Exception e) {
 					m_errmsg = e.Message;

@@ -638,12 +638,14 @@ namespace Bellato
 						Bitmap	rbmp = new Bitmap(activechildform.ImageBitmap);
 						Bitmap	wbmp = rbmp.Clone(activechildform.Tracker, rbmp.PixelFormat);
 						Clipboard.SetImage(wbmp);
+						wbmp.Dispose();
 						rbmp.Dispose();
 					}
 				}
 				else
 				{
 					// 内蔵クリップボードを使用
+					if (m_innerClipbmp != null) m_innerClipbmp.Dispose();	// 前の内容は捨てる
 					if (activechildform.Tracker == Rectangle.Empty)
 					{
 						// 全域をコピー
@@ -730,10 +732,15 @@ namespace Bellato
 					|| pastebmp.Height > activechildform.BitmapSize.Height)
 				{
 					CsWin32.CsBeep(MbSounds.MB_ICONEXCLAMATION);
+					pastebmp.Dispose();
 					return;
 				}
 
 				activechildform.StartPasteTo(pastebmp, true);
+			}
+			else if (pastebmp != null)
+			{
+				pastebmp.Dispose();	// 貼り付け先が無い
 			}
 		}
 
@@ -758,6 +765,10 @@ namespace Bellato
 				FormChild	activechildform = (FormChild)ActiveMdiChild;
 
 				activechildform.PasteInto(pastebmp, true);
+			}
+			else if (pastebmp != null)
+			{
+				pastebmp.Dispose();	// 貼り付け先が無い
 			}
 		}
 

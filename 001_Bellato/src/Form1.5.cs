@@ -307,6 +307,7 @@ namespace Bellato
                     (b.Height > child.BitmapSize.Height))
                 {
                     CsWin32.CsBeep(MbSounds.MB_ICONWARNING);
+                    b.Dispose();
                     return;
                 }
 
@@ -329,6 +330,7 @@ namespace Bellato
                     (b.Height > child.BitmapSize.Height))
                 {
                     CsWin32.CsBeep(MbSounds.MB_ICONWARNING);
+                    b.Dispose();
                     return;
                 }
 
@@ -351,6 +353,7 @@ namespace Bellato
                     (b.Height > child.BitmapSize.Height))
                 {
                     CsWin32.CsBeep(MbSounds.MB_ICONWARNING);
+                    b.Dispose();
                     return;
                 }
 
@@ -373,6 +376,7 @@ namespace Bellato
                     (b.Height > child.BitmapSize.Height))
                 {
                     CsWin32.CsBeep(MbSounds.MB_ICONWARNING);
+                    b.Dispose();
                     return;
                 }
 
@@ -395,6 +399,7 @@ namespace Bellato
                     (b.Height > child.BitmapSize.Height))
                 {
                     CsWin32.CsBeep(MbSounds.MB_ICONWARNING);
+                    b.Dispose();
                     return;
                 }
 
@@ -756,6 +761,7 @@ namespace Bellato
         {
             FormDlg_About aboutDlg = new FormDlg_About();
             aboutDlg.ShowDialog(this);
+            aboutDlg.Dispose();
         }
 
         // 描画スタイル左右クリック

@@ -61,6 +61,7 @@ namespace Bellato
                 if (clipbmp.Width > form2.BitmapSize.Width || clipbmp.Height > form2.BitmapSize.Height)
                 {
                     CsWin32.CsBeep(MbSounds.MB_ICONEXCLAMATION);
+                    clipbmp.Dispose();
                     return;
                 }
                 form2.StartPasteTo(clipbmp, true);
@@ -152,6 +153,7 @@ namespace Bellato
                 g.DrawString(k.ToString(), fnt, Brushes.DarkGray, p0);
             }
             g.DrawString("RGB Histogram", fnt, Brushes.DarkGray, ofsx, 0);
+            fnt.Dispose();
             g.Dispose();
             penlt1.Dispose();
             penr.Dispose();

@@ -25,6 +25,7 @@ namespace Bellato
 		// フィールド ------------------------------------------------------//
 		// 内部フィールド
 		private Bitmap m_bmp;                    // プレビュー画像
+		private bool m_own_bmp = true;		// m_bmp をここで作ったとき true (呼び出し元の画像なら false)
 		/// <summary>
 		/// Shared by all handlers and read back through Param after the dialog closes.
 		/// </summary>
@@ -100,6 +101,7 @@ namespace Bellato
 					// This branch keeps a reference to the caller's bitmap, which is why
 					// _ShowDstPicture filters a clone instead of m_bmp itself.
 					m_bmp = bmp;
+					m_own_bmp = false;
 				}
 			}
 			else
@@ -225,6 +227,7 @@ namespace Bellato
 		// プレビューを表示します。
 		private void _ShowDstPicture()
 		{
+			if (pic_dst.Image != null) pic_dst.Image.Dispose();
 			pic_dst.Image = null;
 			// The filter runs on a clone, so m_bmp stays the unfiltered source that pic_src shows.
 			Bitmap bmpDst = (Bitmap)m_bmp.Clone();
@@ -251,6 +254,8 @@ namespace Bellato
 				{
 					components.Dispose();
 				}
+				if (pic_dst.Image != null) pic_dst.Image.Dispose();
+				if (m_own_bmp) m_bmp.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -26,6 +26,7 @@ namespace Bellato
 		/// 内部処理用画像
 		/// </summary>
 		private Bitmap m_bmp;
+		private bool m_own_bmp = true;		// m_bmp をここで作ったとき true (呼び出し元の画像なら false)
 
 		/// <summary>
 		/// 入力画像パラメータ
@@ -111,6 +112,7 @@ namespace Bellato
 				else
 				{
 					m_bmp = bmp;
+					m_own_bmp = false;
 				}
 			}
 			else
@@ -209,6 +211,11 @@ namespace Bellato
 			if(disposing && components != null)
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				if (pic_dst.Image != null) pic_dst.Image.Dispose();
+				if (m_own_bmp) m_bmp.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -319,6 +326,7 @@ namespace Bellato
 		private void _ShowDstPicture()
 		{
 			// メモリクリア
+			if (pic_dst.Image != null) pic_dst.Image.Dispose();
 			pic_dst.Image = null;
 
 			// 作業用イメージを用意して処理を行

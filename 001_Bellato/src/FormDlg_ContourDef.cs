@@ -21,6 +21,7 @@ namespace Bellato
 	{
 		// 読込済み画像フィールド。
 		private System.Drawing.Bitmap		m_bmp;
+		private bool m_own_bmp = true;		// m_bmp をここで作ったとき true (呼び出し元の画像なら false)
 
 		// 抽出モードプロパティ(0:両側 1:明るい側 2:暗い側)。
 		public  int		SelectedMode
@@ -65,7 +66,10 @@ namespace Bellato
 				if(Imaging7.CalcStretchedSize(bmp.Size, dstSize, out size, out offset))
 					m_bmp = Imaging7.ResizeBitmap(bmp, size.Width, size.Height);
 				else
+				{
 					m_bmp = bmp;
+					m_own_bmp = false;
+				}
 			}
 			else
 			{	// 選択範囲矩形に含まれるビットマップのみ切り出して格納。
@@ -108,6 +112,7 @@ namespace Bellato
 		// 補正後ピクチャボックスにビットマップを表示。
 		private void _ShowDstPicture()
 		{
+			if (pic_dst.Image != null) pic_dst.Image.Dispose();
 			pic_dst.Image = null;
 			Bitmap	dst = (Bitmap)m_bmp.Clone();
 			Imaging7.ContourDefinition( dst, SelectedMode, (int)num_threshold.Value );
@@ -119,6 +124,11 @@ namespace Bellato
 			if( disposing && components != null )
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				if (pic_dst.Image != null) pic_dst.Image.Dispose();
+				if (m_own_bmp) m_bmp.Dispose();
 			}
 			base.Dispose( disposing );
 		}

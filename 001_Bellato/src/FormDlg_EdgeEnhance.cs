@@ -19,6 +19,7 @@ namespace Bellato
 	{
 		// 読込済み画像フィールド。
 		private System.Drawing.Bitmap		m_bmp;
+		private bool m_own_bmp = true;		// m_bmp をここで作ったとき true (呼び出し元の画像なら false)
 
 		// 強調レベルプロパティ(負:平滑化 正:強調)。
 		public  int		EnhanceValue
@@ -54,7 +55,10 @@ namespace Bellato
 				if(Imaging7.CalcStretchedSize(bmp.Size, dstSize, out size, out offset))
 					m_bmp = Imaging7.ResizeBitmap(bmp, size.Width, size.Height);
 				else
+				{
 					m_bmp = bmp;
+					m_own_bmp = false;
+				}
 			}
 			else
 			{	// 選択範囲矩形に含まれるビットマップのみ切り出して格納。
@@ -92,6 +96,7 @@ namespace Bellato
 		{
 			lbl_enhance.Text = trackBar_enhance.Value.ToString();
 
+			if (pic_dst.Image != null) pic_dst.Image.Dispose();
 			pic_dst.Image = null;
 			Bitmap	dst = (Bitmap)m_bmp.Clone();
 			Imaging7.EdgeEnhance( dst, trackBar_enhance.Value );
@@ -103,6 +108,11 @@ namespace Bellato
 			if( disposing && components != null )
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				if (pic_dst.Image != null) pic_dst.Image.Dispose();
+				if (m_own_bmp) m_bmp.Dispose();
 			}
 			base.Dispose( disposing );
 		}

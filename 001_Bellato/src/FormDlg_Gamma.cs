@@ -19,6 +19,7 @@ namespace Bellato
 	{
 		// 読込済み画像フィールド。
 		private System.Drawing.Bitmap		m_bmp;
+		private bool m_own_bmp = true;		// m_bmp をここで作ったとき true (呼び出し元の画像なら false)
 
 		double	m_gamma_val = 1.0;
 		// ガンマ補正値プロパティ。
@@ -74,6 +75,7 @@ namespace Bellato
 				{
 					// No reduction is needed, so m_bmp refers to the caller's bitmap itself.
 					m_bmp = bmp;
+					m_own_bmp = false;
 				}
 			}
 			else
@@ -140,6 +142,7 @@ namespace Bellato
 		private void _ShowDstPicture()
 		{
 			// ガンマ調整した結果を表示。
+			if (pic_dst.Image != null) pic_dst.Image.Dispose();
 			pic_dst.Image = null;
 			// Adjusting a clone keeps m_bmp uncorrected for the next slider move, and a value of
 			// 1.0 skips the adjustment.
@@ -185,6 +188,8 @@ namespace Bellato
 				{
 					components.Dispose();
 				}
+				if (pic_dst.Image != null) pic_dst.Image.Dispose();
+				if (m_own_bmp) m_bmp.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -42,9 +42,10 @@ namespace Bellato
         }
 
         /// <summary>
-        /// The setter only stores the value for Load to copy into the numeric box. Load lowers it
-        /// to the Maximum set by _ChangeButton when it lies above. The getter reads the box
-        /// itself, so after closing it returns whatever value the chosen type left there.
+        /// The setter only stores the value for Load to copy into the numeric box when the type
+        /// lets the user change that box. Load lowers it to the Maximum set by _ChangeButton when
+        /// it lies above. The getter reads the box itself, so after closing it returns whatever
+        /// value the chosen type left there.
         /// </summary>
         public int BlockSizeX
         {
@@ -134,11 +135,16 @@ namespace Bellato
                     break;
             }
             // This must run first, so the values assigned next are held to the type's
-            // Maximum. They then replace whatever values _ChangeButton just set, for every type.
+            // Maximum. They then replace the values _ChangeButton just set in the boxes the type
+            // lets the user change; the square types' Y follows X, and locked sizes stay.
             _ChangeButton();
 
-            num_bsize_x.Value = Math.Min(m_set_bsizex, num_bsize_x.Maximum);
-            num_bsize_y.Value = Math.Min(m_set_bsizey, num_bsize_y.Maximum);
+            if (num_bsize_x.Enabled)
+                num_bsize_x.Value = Math.Min(m_set_bsizex, num_bsize_x.Maximum);
+            if (num_bsize_y.Enabled)
+                num_bsize_y.Value = Math.Min(m_set_bsizey, num_bsize_y.Maximum);
+            else if (btn_bsize2x2.Enabled)
+                num_bsize_y.Value = num_bsize_x.Value;
 
             _CalcBlock();
 

@@ -18,6 +18,7 @@ namespace Bellato
 	public class FormDlg_RGBSwap : System.Windows.Forms.Form
 	{
 		private Bitmap m_bmp;
+		private bool m_own_bmp = true;		// m_bmp をここで作ったとき true (呼び出し元の画像なら false)
 		/// <summary>
 		/// Holds 1 to 5 after OK, or 0 when no radio button is checked, and stays 0 when the dialog
 		/// is cancelled.
@@ -50,6 +51,7 @@ namespace Bellato
 					// Without resizing, the preview is the caller's own bitmap object, which is
 					// shown directly in pic_src.
 					m_bmp = bmp;
+					m_own_bmp = false;
 				}
 			}
 			else
@@ -119,6 +121,9 @@ namespace Bellato
 			if( disposing )
 			{
 				if(components != null) components.Dispose();
+				foreach (PictureBox pic in new PictureBox[] { pic_RBG, pic_GBR, pic_GRB, pic_BRG, pic_BGR })
+					if (pic.Image != null) pic.Image.Dispose();
+				if (m_own_bmp) m_bmp.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -18,6 +18,7 @@ namespace Bellato
 	{
 		// 読込済み画像フィールド。
 		private System.Drawing.Bitmap		m_bmp;
+		private bool m_own_bmp = true;		// m_bmp をここで作ったとき true (呼び出し元の画像なら false)
 
 		// R・G・Bトーン(%)プロパティ。
 		public  int		TonePercentR
@@ -67,7 +68,10 @@ namespace Bellato
 				if(Imaging7.CalcStretchedSize(bmp.Size, dstSize, out size, out offset))
 					m_bmp = Imaging7.ResizeBitmap(bmp, size.Width, size.Height);
 				else
+				{
 					m_bmp = bmp;
+					m_own_bmp = false;
+				}
 			}
 			else
 			{	// 選択範囲矩形に含まれるビットマップのみ切り出して格納。
@@ -107,6 +111,7 @@ namespace Bellato
 			lbl_g.Text = trackBar_g.Value.ToString();
 			lbl_b.Text = trackBar_b.Value.ToString();
 
+			if (pic_dst.Image != null) pic_dst.Image.Dispose();
 			pic_dst.Image = null;
 			Bitmap	dst = (Bitmap)m_bmp.Clone();
 			Imaging7.RGBToneAdjustment( dst, trackBar_r.Value, trackBar_g.Value, trackBar_b.Value );
@@ -118,6 +123,11 @@ namespace Bellato
 			if( disposing && components != null )
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				if (pic_dst.Image != null) pic_dst.Image.Dispose();
+				if (m_own_bmp) m_bmp.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -26,9 +26,9 @@ namespace Bellato
 
             using (Graphics g = Graphics.FromImage(bmp))
             {
-                for (int y = 0; y < H; y += blksize)
+                for (int y = 0; y + blksize <= H; y += blksize)
                 {
-                    for (int x = 0; x < W; x += blksize)
+                    for (int x = 0; x + blksize <= W; x += blksize)
                     {
                         Rectangle R = new Rectangle(new Point(x, y), sz);
                         using (Bitmap b = (Bitmap)bmp.Clone(R, bmp.PixelFormat))
@@ -60,7 +60,7 @@ namespace Bellato
 
             using (Graphics g = Graphics.FromImage(bmp))
             {
-                for (int x = 0; x < W; x += blksize)
+                for (int x = 0; x + blksize <= W; x += blksize)
                 {
                     Rectangle R = new Rectangle(new Point(x, 0), sz);
                     using (Bitmap b = (Bitmap)bmp.Clone(R, bmp.PixelFormat))
@@ -91,7 +91,7 @@ namespace Bellato
 
             using (Graphics g = Graphics.FromImage(bmp))
             {
-                for (int y = 0; y < H; y += blksize)
+                for (int y = 0; y + blksize <= H; y += blksize)
                 {
                     Rectangle R = new Rectangle(new Point(0, y), sz);
                     using (Bitmap b = (Bitmap)bmp.Clone(R, bmp.PixelFormat))
@@ -127,9 +127,9 @@ namespace Bellato
 			int w		= bmp.Width;
 			int h		= bmp.Height;
 			int stride  = bmpData.Stride;
-			byte[] newrgbValues = new byte[bytes];
+			byte[] newrgbValues = (byte[])rgbValues.Clone();
 
-			for(int x=0; x<w; x+=16)
+			for(int x=0; x+16<=w; x+=16)
 			{
 				for(int y=0; y<16; y++)
 				{	
@@ -185,9 +185,9 @@ namespace Bellato
 			int w		= bmp.Width;
 			int h		= bmp.Height;
 			int stride  = bmpData.Stride;
-			byte[] newrgbValues = new byte[bytes];
+			byte[] newrgbValues = (byte[])rgbValues.Clone();
 
-			for(int y=0; y<h; y+=16)
+			for(int y=0; y+16<=h; y+=16)
 			{
 				for(int i=0; i<16; i++)
 				{	
@@ -299,10 +299,12 @@ namespace Bellato
 					Rectangle R2 = new Rectangle(x2, y2, blksize, blksize);
 					Bitmap b = (Bitmap)bmp.Clone(R1, bmp.PixelFormat);
 					g.DrawImage(b, R2);
+					b.Dispose();
 				}
 			}
 
 			Imaging7.CopyBitmap(B, 0, 0, bmp, 0, 0, bmp.Width, bmp.Height);
+			B.Dispose();
 
 			if( nega )
 				Imaging7.XOR(bmp, 255 ,255 ,255);
@@ -402,10 +404,12 @@ namespace Bellato
 						b.RotateFlip(RotateFlipType.Rotate90FlipNone);
 					}
 					g.DrawImage(b, R2);
+					b.Dispose();
 				}
 			}
 
 			Imaging7.CopyBitmap(B, 0, 0, bmp, 0, 0, bmp.Width, bmp.Height);
+			B.Dispose();
 
 			if( nega )
 				Imaging7.XOR(bmp, 255 ,255 ,255);

@@ -89,6 +89,24 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
+        // issue 20: when Yes can't save (an extension Save doesn't know) the window and its change stay
+        [Fact]
+        public void CloseKeepsTheTouchedWindowWhenYesCannotSave()
+        {
+            string dir = Ui.TempDir();
+            string file = Path.Combine(dir, "c.xyz");
+            File.Move(Ui.SavePattern(dir, "c.png", 12, 8), file);
+            Form1 form = Ui.Start("[Option]", "NoqueryMdiClose=0");
+            Ui.FileDialog(file);
+            Ui.Click(form, "toolStripMenuItem_Open");
+            Ui.Click(form, "toolStripMenuItem_NegaPosi");
+            Ui.Message(DialogResult.Yes);
+            Ui.Click(form, "toolStripMenuItem_Close");
+            Assert.Single(form.MdiChildren);
+            Assert.True(Ui.Child(form).Touched);
+            Ui.Close(form);
+        }
+
         // .jpeg/.tiff は _SaveImageFile が .jpg/.tif と同じに扱うことで保存できる
         [Theory]
         [InlineData("png")]

@@ -92,9 +92,10 @@ namespace Bellato.Tests
             for (int i = 0; i < props.Length; i++) dlg.GetType().GetProperty(props[i]).SetValue(dlg, values[i]);
         }
 
+        // a copy: the dialog disposes a preview when it draws the next one
         private static Bitmap Dst(Form dlg)
         {
-            return (Bitmap)((PictureBox)dlg.Controls.Find("pic_dst", true)[0]).Image;
+            return (Bitmap)((PictureBox)dlg.Controls.Find("pic_dst", true)[0]).Image.Clone();
         }
 
         private static Bitmap Expected(Bitmap bmp, Func<Bitmap, object[], int> apply, object[] values)

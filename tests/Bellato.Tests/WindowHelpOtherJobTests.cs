@@ -229,6 +229,54 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
+        // issue 20: WIN's locked 16 stays when the last use, on a 10-wide selection, left 10 behind
+        [Fact]
+        public void CtrlQWinKeepsItsLockedBlockAfterANarrowSelection()
+        {
+            Form1 form = Ui.Start("[Option]", "Q0MaskEnable=1");
+            FormChild child = Ui.Open(form, Ui.Pattern(32, 32));
+            decimal block = 0;
+            string processed = "";
+            foreach (int size in new[] { 10, 32 })
+            {
+                Assert.True(child.SetTracker(new Rectangle(0, 0, size, size)));
+                Ui.Answer<FormDlg_Q0Mask>(d =>
+                {
+                    Ui.Get<RadioButton>(d, "rdo_mask2").Checked = true;
+                    block = Ui.Get<NumericUpDown>(d, "num_bsize_x").Value;
+                    processed = Ui.Get<Label>(d, "lbl_mask_rect").Text;
+                    Ui.Get<Button>(d, "btn_ok").PerformClick();
+                });
+                Ui.Call(form, "OnKeyPress", new KeyPressEventArgs((char)0x11));
+                Ui.Pump();
+            }
+            Assert.Equal(16, block);
+            Assert.EndsWith("[  32,  32]", processed);
+            Ui.Close(form);
+        }
+
+        // issue 20: past the last whole block (of 8, or WIN's 16) a mask leaves the pixels as they were
+        [Theory]
+        [InlineData(0, 16, 16)]
+        [InlineData(1, 16, 20)]
+        [InlineData(2, 20, 16)]
+        [InlineData(5, 16, 20)]
+        [InlineData(6, 20, 16)]
+        public void MaskOfASizeThatIsNoMultipleOfTheBlockChangesTheWholeBlocksOnly(int type, int w, int h)
+        {
+            Func<Bitmap, int> mask = b => type == 0 ? Q0Imaging.Q0Mask(b, 8, false) : type == 1 ? Q0Imaging.WinMask(b, false)
+                : type == 2 ? Q0Imaging.WinRMask(b, false) : type == 5 ? Q0Imaging.GrassMask(b, 8, false) : Q0Imaging.GrassRMask(b, 8, false);
+            using (Bitmap bmp = Ui.Pattern(20, 20))
+            using (Bitmap expected = Ui.Pattern(20, 20))
+            using (Bitmap whole = expected.Clone(new Rectangle(0, 0, w, h), System.Drawing.Imaging.PixelFormat.Format32bppArgb))
+            {
+                Assert.Equal(0, mask(whole));
+                Zalmevio.Imaging.Imaging7.CopyBitmap(whole, 0, 0, expected, 0, 0, w, h);
+                Assert.Equal(0, mask(bmp));
+                Assert.Equal(Ui.Pixels(expected), Ui.Pixels(bmp));
+            }
+        }
+
         [Fact]
         public void StatusBarShowsZoomSizeDepthAndTracker()
         {
