@@ -544,6 +544,7 @@ namespace Bellato
 				try {
 					MemoryStream ms = new MemoryStream();	// Bitmapが生きている間は元のストリームが要るので、閉じないメモリ上の複製から作る
 					fs.CopyTo(ms);
+					ms.Position = 0;
 					bmp = new Bitmap(ms);
 					PixelFormat pf = bmp.PixelFormat;	// Monoは未知の形式でも生成時に例外を出さないので、ここで出させる
 				} catch (System.Exception e) {
