@@ -637,8 +637,8 @@ namespace Bellato
 						// 部分コピー
 						Bitmap	rbmp = new Bitmap(activechildform.ImageBitmap);
 						Bitmap	wbmp = rbmp.Clone(activechildform.Tracker, rbmp.PixelFormat);
+						// Monoのクリップボードはこのビットマップ自体を持ち続けるので破棄しない
 						Clipboard.SetImage(wbmp);
-						wbmp.Dispose();
 						rbmp.Dispose();
 					}
 				}

@@ -79,6 +79,19 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
+        // Mono's clipboard keeps the copied bitmap itself and serializes it whenever the timer polls
+        [Fact]
+        public void CopyOfASelectionToTheSystemClipboardStaysReadable()
+        {
+            Form1 form = Ui.Start("[Option]", "BuiltInClipBoard=0");
+            Assert.True(Open(form, Ui.Pattern(8, 6)).SetTracker(new Rectangle(2, 1, 3, 4)));
+            Ui.Click(form, "toolStripMenuItem_Copy");
+            for (int i = 0; i < 5; i++) Ui.Pump();
+            Assert.NotNull(Clipboard.GetDataObject());
+            Clipboard.Clear();
+            Ui.Close(form);
+        }
+
         // Into: at the selection's top left. Placing ones: where the paste box is clicked.
         [Theory]
         [InlineData("toolStripMenuItem_PasteInto", null)]
