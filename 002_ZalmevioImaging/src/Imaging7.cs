@@ -83,12 +83,12 @@ namespace Zalmevio.Imaging
 					byte[] stat_palet=new byte[2097152]; // 2^24色 / 8bit
 					Array.Clear(stat_palet, 0, stat_palet.Length);
 					Rectangle rc_bmp=new Rectangle(Point.Empty, bmp.Size);
-			    BitmapData bdata_write=bmp.LockBits(rc_bmp, ImageLockMode.ReadOnly,
+			    BitmapData bdata_read=bmp.LockBits(rc_bmp, ImageLockMode.ReadOnly,
 			  														            PixelFormat.Format32bppArgb);
 			    // 作業用メモリ
 					int buffsize=bmp.Width*bmp.Height*4;
 					unsafe {
-					  byte* ptr_scan0=(byte*)bdata_write.Scan0.ToPointer();
+					  byte* ptr_scan0=(byte*)bdata_read.Scan0.ToPointer();
 			    	// Walks Width*Height*4 bytes with no row stride. This matches the buffer only
 			    	// because a 32bpp row is exactly Width*4 bytes.
 			    	for(int p=0; p < buffsize; p+=4) {
@@ -104,7 +104,7 @@ namespace Zalmevio.Imaging
 			    	}
 			    }
 					// Unlock
-					bmp.UnlockBits(bdata_write);
+					bmp.UnlockBits(bdata_read);
 					// 使用色数取得
 					int count=0;
 				  // Counts the set bits. A full byte (0xff) adds 8 directly, and other bytes are
@@ -518,10 +518,10 @@ namespace Zalmevio.Imaging
 			Color[] colshift1=new Color[height];
 			Color[] colshift2=new Color[height];
 			// ライン補間値
-			int intp1lines =color3.R - color1.R;
+			int intp1liner =color3.R - color1.R;
 			int intp1lineg =color3.G - color1.G;
 			int intp1lineb =color3.B - color1.B;
-			int intp2lines =color4.R - color2.R;
+			int intp2liner =color4.R - color2.R;
 			int intp2lineg =color4.G - color2.G;
 			int intp2lineb =color4.B - color2.B;
 			// 左右シフト
@@ -531,14 +531,14 @@ namespace Zalmevio.Imaging
 			// color4 down the rows. The end rows are set exactly afterwards. height==1 makes row 0
 			// get overwritten with color3 and color4.
 			for(int i=1; i < height-1; i++) {
-				int tmpcoror=_MinMax256(color1.R  + (intp1lines*i) / (height-1));
+				int tmpcolor=_MinMax256(color1.R  + (intp1liner*i) / (height-1));
 				int tmpcolog=_MinMax256(color1.G + (intp1lineg*i) / (height-1));
 				int tmpcolob=_MinMax256(color1.B + (intp1lineb*i) / (height-1));
-				colshift1[i]=Color.FromArgb(tmpcoror, tmpcolog, tmpcolob);
-				tmpcoror=_MinMax256(color2.R  + (intp2lines*i) / (height-1));
+				colshift1[i]=Color.FromArgb(tmpcolor, tmpcolog, tmpcolob);
+				tmpcolor=_MinMax256(color2.R  + (intp2liner*i) / (height-1));
 				tmpcolog=_MinMax256(color2.G + (intp2lineg*i) / (height-1));
 				tmpcolob=_MinMax256(color2.B + (intp2lineb*i) / (height-1));
-				colshift2[i]=Color.FromArgb(tmpcoror, tmpcolog, tmpcolob);
+				colshift2[i]=Color.FromArgb(tmpcolor, tmpcolog, tmpcolob);
 			}
 			colshift1[height-1]=color3;
 			colshift2[height-1]=color4;
@@ -554,7 +554,7 @@ namespace Zalmevio.Imaging
 			int linebreak=0;
 			while(linebreak < buffsize) {
 				// ライン補間値
-				intp1lines=colshift2[shiftcount].R  - colshift1[shiftcount].R;
+				intp1liner=colshift2[shiftcount].R  - colshift1[shiftcount].R;
 				intp1lineg=colshift2[shiftcount].G - colshift1[shiftcount].G;
 				intp1lineb=colshift2[shiftcount].B - colshift1[shiftcount].B;
 				buff[linebreak]=colshift1[shiftcount].B;  buff[linebreak+1]=colshift1[shiftcount].G;  buff[linebreak+2]=colshift1[shiftcount].R;  buff[linebreak+3]=255;
@@ -564,7 +564,7 @@ namespace Zalmevio.Imaging
 				for(int j=1; j < width-1; j++) { // １ラインのドット単位グラデ
 					buff[linebreak+lobyte+0]=(byte)_MinMax256(colshift1[shiftcount].B + (intp1lineb*j)/(width-1));
 					buff[linebreak+lobyte+1]=(byte)_MinMax256(colshift1[shiftcount].G + (intp1lineg*j)/(width-1));
-					buff[linebreak+lobyte+2]=(byte)_MinMax256(colshift1[shiftcount].R  + (intp1lines*j)/(width-1));
+					buff[linebreak+lobyte+2]=(byte)_MinMax256(colshift1[shiftcount].R  + (intp1liner*j)/(width-1));
 					buff[linebreak+lobyte+3]=255;
 					lobyte+=4;
 				}
@@ -664,9 +664,9 @@ namespace Zalmevio.Imaging
 			byte[] newbuff=new byte[buffsize];
 			System.Runtime.InteropServices.Marshal.Copy(bdata_write.Scan0, newbuff, 0, buffsize);
 			// 係数
-			double coef_r=(double)percent_r / 100.0;
-			double coef_g=(double)percent_g / 100.0;
-			double coef_b=(double)percent_b / 100.0;
+			double coef_r=percent_r / 100.0;
+			double coef_g=percent_g / 100.0;
+			double coef_b=percent_b / 100.0;
 			// 画像処理
 			for(int p=0; p < buffsize; p+=4) {
 				int orig_b=newbuff[p];
@@ -678,9 +678,9 @@ namespace Zalmevio.Imaging
 				int gray=((orig_r * 77 - 32640) + (orig_g * 150) + (orig_b * 29) >> 8) + 128;
 				// Adds a signed fraction of the luma to each channel: ±100% adds or subtracts up
 				// to the full grey value.
-				int gray_b=(int)((double)gray * coef_b);
-				int gray_g=(int)((double)gray * coef_g);
-				int gray_r=(int)((double)gray * coef_r);
+				int gray_b=(int)(gray * coef_b);
+				int gray_g=(int)(gray * coef_g);
+				int gray_r=(int)(gray * coef_r);
 				byte new_b=(byte)_MinMax256(orig_b + gray_b);
 				byte new_g=(byte)_MinMax256(orig_g + gray_g);
 				byte new_r=(byte)_MinMax256(orig_r + gray_r);
@@ -713,9 +713,9 @@ namespace Zalmevio.Imaging
 				int b=newbuff[p];
 				int g=newbuff[p+1];
 				int r=newbuff[p+2];
-				newbuff[p]=(byte)_MinMax256((int)((double)b * ratio));
-				newbuff[p+1]=(byte)_MinMax256((int)((double)g * ratio));
-				newbuff[p+2]=(byte)_MinMax256((int)((double)r * ratio));
+				newbuff[p]=(byte)_MinMax256((int)(b * ratio));
+				newbuff[p+1]=(byte)_MinMax256((int)(g * ratio));
+				newbuff[p+2]=(byte)_MinMax256((int)(r * ratio));
 			}
 			// バッファ−＞画像バッファ転送
 			System.Runtime.InteropServices.Marshal.Copy(newbuff, 0, bdata_write.Scan0, buffsize);
@@ -1085,29 +1085,27 @@ namespace Zalmevio.Imaging
 			System.Runtime.InteropServices.Marshal.Copy(bdata_write.Scan0, newbuff, 0, buffsize);
 			// 画像処理
 			for(int p=0; p < buffsize; p+=4) {
-				// tmpb holds byte p+2 (R) and tmpr holds byte p (B). The names are swapped
-				// relative to the memory layout, so each case permutes the channels as written.
-				byte tmpb=newbuff[p+2];
+				byte tmpr=newbuff[p+2];
 				byte tmpg=newbuff[p+1];
-				byte tmpr=newbuff[p];
+				byte tmpb=newbuff[p];
 		    switch(swapmode) {
 		      case 1:
-        		newbuff[p+2]=tmpb; newbuff[p+1]=tmpr; newbuff[p]=tmpg;
-        		break;
-      		case 2:
-        		newbuff[p+2]=tmpg; newbuff[p+1]=tmpr; newbuff[p]=tmpb;
-        		break;
-      		case 3:
-						newbuff[p+2]=tmpg; newbuff[p+1]=tmpb; newbuff[p]=tmpr;
-        		break;
-	  				case 4:
         		newbuff[p+2]=tmpr; newbuff[p+1]=tmpb; newbuff[p]=tmpg;
         		break;
+      		case 2:
+        		newbuff[p+2]=tmpg; newbuff[p+1]=tmpb; newbuff[p]=tmpr;
+        		break;
+      		case 3:
+						newbuff[p+2]=tmpg; newbuff[p+1]=tmpr; newbuff[p]=tmpb;
+        		break;
+	  				case 4:
+        		newbuff[p+2]=tmpb; newbuff[p+1]=tmpr; newbuff[p]=tmpg;
+        		break;
       		case 5:
-        		newbuff[p+2]=tmpr; newbuff[p+1]=tmpg; newbuff[p]=tmpb;
+        		newbuff[p+2]=tmpb; newbuff[p+1]=tmpg; newbuff[p]=tmpr;
         		break;
       		default:
-        		newbuff[p+2]=tmpb; newbuff[p+1]=tmpg; newbuff[p]=tmpr;
+        		newbuff[p+2]=tmpr; newbuff[p+1]=tmpg; newbuff[p]=tmpb;
 						break;
       		}
 			}
@@ -1128,7 +1126,7 @@ namespace Zalmevio.Imaging
 			if(brightness_percent==0 && contrast_percent==0) { return(0); }
 			// Brightness is a shift of ±255 at ±100%. Contrast is a slope of 0..2 about 128.
 			// Example: contrast 50 gives slope 150 and intercept -64, so 128 maps to 128.
-			int b=((255*brightness_percent)/100);
+			int brightness=((255*brightness_percent)/100);
 			int intercept=(-128*contrast_percent)/100;
 			int slope=contrast_percent + 100;
 			// ビットブロック抽出
@@ -1143,9 +1141,9 @@ namespace Zalmevio.Imaging
 				int orig_b=newbuff[p];
 				int orig_g=newbuff[p+1];
 				int orig_r=newbuff[p+2];
-				int new_b=_MinMax256(orig_b + b);
-				int new_g=_MinMax256(orig_g + b);
-				int new_r=_MinMax256(orig_r + b);
+				int new_b=_MinMax256(orig_b + brightness);
+				int new_g=_MinMax256(orig_g + brightness);
+				int new_r=_MinMax256(orig_r + brightness);
 				// Brightness is applied and clamped before contrast.
 				int shift_b=(new_b*slope)/100+intercept;
 				int shift_g=(new_g*slope)/100+intercept;
@@ -1178,7 +1176,7 @@ namespace Zalmevio.Imaging
 			// テーブル作成
 			byte[] gammatable=new byte[256];
 			for(int i=0; i < 256; i++) {
-				double db=(double)i/255.0;
+				double db=i/255.0;
 				int b=(int)(Math.Pow(db, gamma)*255.0);
 				gammatable[i]=(byte)_MinMax256(b);
 			}
@@ -1279,16 +1277,14 @@ namespace Zalmevio.Imaging
 		// 画像処理
 		int H, S, V;
 		for(int p=0; p < buffsize; p+=4) {
-			// r holds byte p (B) and b holds byte p+2 (R). The calls pass (b,g,r), which is true
-			// R,G,B order, and the results are written back swapped the same way.
-			int r=newbuff[p];
+			int b=newbuff[p];
 			int g=newbuff[p+1];
-			int b=newbuff[p+2];
-			RGB2HSV(b,g,r, out H, out S, out V);
-			HSV2RGB(hueval, S, V, out b, out g, out r);
-			newbuff[p]  =(byte)r;
+			int r=newbuff[p+2];
+			RGB2HSV(r,g,b, out H, out S, out V);
+			HSV2RGB(hueval, S, V, out r, out g, out b);
+			newbuff[p]  =(byte)b;
 			newbuff[p+1]=(byte)g;
-			newbuff[p+2]=(byte)b;
+			newbuff[p+2]=(byte)r;
 		}
 		// バッファ−＞画像バッファ転送
 		System.Runtime.InteropServices.Marshal.Copy(newbuff, 0, bdata_write.Scan0, buffsize);
@@ -1313,17 +1309,17 @@ namespace Zalmevio.Imaging
 			// 画像処理
 			int H, S, V;
 			for(int p=0; p < buffsize; p+=4) {
-				int r=newbuff[p];
+				int b=newbuff[p];
 				int g=newbuff[p+1];
-				int b=newbuff[p+2];
-				RGB2HSV(b,g,r, out H, out S, out V);
+				int r=newbuff[p+2];
+				RGB2HSV(r,g,b, out H, out S, out V);
 				H+=degree;
 				// Wraps the rotated hue back into 0..359.
 				for(; H >= 360;H-=360){}
-				HSV2RGB(H, S, V, out b, out g, out r);
-				newbuff[p]  =(byte)r;
+				HSV2RGB(H, S, V, out r, out g, out b);
+				newbuff[p]  =(byte)b;
 				newbuff[p+1]=(byte)g;
-				newbuff[p+2]=(byte)b;
+				newbuff[p+2]=(byte)r;
 			}
 			// バッファ−＞画像バッファ転送
 			System.Runtime.InteropServices.Marshal.Copy(newbuff, 0, bdata_write.Scan0, buffsize);
@@ -1342,8 +1338,7 @@ namespace Zalmevio.Imaging
 			if(enhance_mode==0 || bmp.Width < 5 || bmp.Height < 5) { return(0); }
 			if(enhance_mode < 0) {
 				int filter=-enhance_mode-1;
-				int ret=_GaussianFilter(bmp, filter);
-				return(ret);
+				return(_GaussianFilter(bmp, filter));
 			}
 			else { // ラプラシアンフィルタ
 				int filter=enhance_mode-1;
@@ -1485,12 +1480,10 @@ namespace Zalmevio.Imaging
 			// 画像処理
 		  byte bp_r, bp_g, bp_b;
 			for(int p=0; p < buffsize; p+=4) {
-				// r holds byte p (B). Passing (b,g,r) gives Operation true R,G,B, and bp_b is R,
-				// which is written back to p+2 through bp_r.
-				byte r=newbuff[p];
+				byte b=newbuff[p];
 				byte g=newbuff[p+1];
-				byte b=newbuff[p+2];
-        param.Operation(b, g, r, out bp_r, out bp_g, out bp_b);
+				byte r=newbuff[p+2];
+        param.Operation(r, g, b, out bp_r, out bp_g, out bp_b);
         newbuff[p]  =bp_b;
         newbuff[p+1]=bp_g;
         newbuff[p+2]=bp_r;
@@ -1516,10 +1509,10 @@ namespace Zalmevio.Imaging
 			// 画像処理
 		  byte bp_r, bp_g, bp_b;
 			for(int p=0; p < buffsize; p+=4) {
-				byte r=newbuff[p];
+				byte b=newbuff[p];
 				byte g=newbuff[p+1];
-				byte b=newbuff[p+2];
-				param.Operation(b, g, r, out bp_r, out bp_g, out bp_b);
+				byte r=newbuff[p+2];
+				param.Operation(r, g, b, out bp_r, out bp_g, out bp_b);
 		    newbuff[p]  =bp_b;
 		    newbuff[p+1]=bp_g;
 		    newbuff[p+2]=bp_r;
@@ -1614,15 +1607,15 @@ namespace Zalmevio.Imaging
 			}
 			if(rbits==8 && gbits==8 && bbits==8) { return(0); }
 			int mask_b=0xff, mask_g=0xff, mask_r=0xff;
-			int devide_b=0, devide_g=0, devide_r=0;
+			int halfstep_b=0, halfstep_g=0, halfstep_r=0;
       // Keeps the top N bits, then adds half a step so values land mid-bucket. Example: 3 bits
       // gives mask 0xE0 and add 16, so 0x47 becomes 0x50. At 7 or 8 bits nothing is added.
       mask_b=(mask_b>>(8-bbits))<<(8-bbits);
       mask_g=(mask_g>>(8-gbits))<<(8-gbits);
       mask_r=(mask_r>>(8-rbits))<<(8-rbits);
-      if(bbits < 7) { devide_b=(int)Math.Pow(2.0, 7-bbits); }
-      if(gbits < 7) { devide_g=(int)Math.Pow(2.0, 7-gbits); }
-      if(rbits < 7) { devide_r=(int)Math.Pow(2.0, 7-rbits); }
+      if(bbits < 7) { halfstep_b=(int)Math.Pow(2.0, 7-bbits); }
+      if(gbits < 7) { halfstep_g=(int)Math.Pow(2.0, 7-gbits); }
+      if(rbits < 7) { halfstep_r=(int)Math.Pow(2.0, 7-rbits); }
 			// ビットブロック抽出
 			Rectangle rc=new Rectangle(Point.Empty, bmp.Size);
 			BitmapData bdata_write=bmp.LockBits(rc, ImageLockMode.ReadWrite, bmp.PixelFormat);
@@ -1635,7 +1628,7 @@ namespace Zalmevio.Imaging
 				int b=newbuff[p];
 				int g=newbuff[p+1];
 				int r=newbuff[p+2];
-				b=(b & mask_b) + devide_b; g=(g & mask_g) + devide_g; r=(r & mask_r) + devide_r;
+				b=(b & mask_b) + halfstep_b; g=(g & mask_g) + halfstep_g; r=(r & mask_r) + halfstep_r;
 				newbuff[p]=(byte)b; newbuff[p+1]=(byte)g; newbuff[p+2]=(byte)r;
 			}
 			// バッファ−＞画像バッファ転送
@@ -1750,7 +1743,7 @@ namespace Zalmevio.Imaging
 			if(bmp==null || bmpc==null) { return(-1); }
 			if(bmp.PixelFormat!=PixelFormat.Format32bppArgb) { return(-1); }
 			// The whole bmp buffer size is iterated, and both images are assumed to be the same
-			// size. br, bg and bb are the B, G and R bytes of bmpc despite their names.
+			// size.
 			if(bmpc.PixelFormat!=PixelFormat.Format32bppRgb &&
 			   bmpc.PixelFormat!=PixelFormat.Format32bppArgb) { return(-1); }
 			if(mode < 0 || mode > 2) { return(-1); }
@@ -1770,23 +1763,23 @@ namespace Zalmevio.Imaging
 			// 画像処理
 			for(int p=0; p < buffsize; p+=4) {
 				int b=newbuff[p]; int g=newbuff[p+1]; int r=newbuff[p+2];
-				int br=newbuffc[p]; int bg=newbuffc[p+1]; int bb=newbuffc[p+2];
+				int bb=newbuffc[p]; int bg=newbuffc[p+1]; int br=newbuffc[p+2];
 				// Mode 1 averages, mode 2 subtracts bmpc with clamping at 0, and mode 0 adds with
 				// clamping at 255.
 				if(mode==1) { // 平均
-					newbuff[p]  =(byte)_MinMax256((b+br)/2);
+					newbuff[p]  =(byte)_MinMax256((b+bb)/2);
 					newbuff[p+1]=(byte)_MinMax256((g+bg)/2);
-					newbuff[p+2]=(byte)_MinMax256((r+bb)/2);
+					newbuff[p+2]=(byte)_MinMax256((r+br)/2);
 				}
 				else if(mode==2) { // 引き算
-					newbuff[p]  =(byte)_MinMax256(b-br);
+					newbuff[p]  =(byte)_MinMax256(b-bb);
 					newbuff[p+1]=(byte)_MinMax256(g-bg);
-					newbuff[p+2]=(byte)_MinMax256(r-bb);
+					newbuff[p+2]=(byte)_MinMax256(r-br);
 				}
 				else { // 足し算
-					newbuff[p]  =(byte)_MinMax256(b+br);
+					newbuff[p]  =(byte)_MinMax256(b+bb);
 					newbuff[p+1]=(byte)_MinMax256(g+bg);
-					newbuff[p+2]=(byte)_MinMax256(r+bb);
+					newbuff[p+2]=(byte)_MinMax256(r+br);
 				}
 			}
 			// バッファ−＞画像バッファ転送
@@ -1817,15 +1810,15 @@ namespace Zalmevio.Imaging
 			System.Runtime.InteropServices.Marshal.Copy(bdata_read.Scan0, newbuffc, 0, buffsizec);
 			// 画像処理
 			for(int p=0; p < buffsize; p+=4) {
-				byte br=newbuffc[p+0];
+				byte bb=newbuffc[p+0];
 				byte bg=newbuffc[p+1];
-				byte bb=newbuffc[p+2];
-				// br/bg/bb are the B/G/R bytes. Pixels equal to keycolor are skipped so the base
+				byte br=newbuffc[p+2];
+				// Pixels equal to keycolor are skipped so the base
 				// shows through. Alpha is left unchanged.
-				if(br != keycolor.B || bg != keycolor.G || bb != keycolor.R) { // 抜き色でない
-					newbuff[p]  =br;
+				if(bb != keycolor.B || bg != keycolor.G || br != keycolor.R) { // 抜き色でない
+					newbuff[p]  =bb;
 					newbuff[p+1]=bg;
-					newbuff[p+2]=bb;
+					newbuff[p+2]=br;
 				}
 			}
 			// バッファ−＞画像バッファ転送
@@ -1990,7 +1983,7 @@ namespace Zalmevio.Imaging
 				for(int px=sx; px <= ex; px++) {
 					index=px<<2;
 					byte a=src_bitmap[buff+index+3];
-					src_bitmap[buff+index+3]=(byte)((int)a ^ (int)0xff);
+					src_bitmap[buff+index+3]=(byte)(a ^ 0xff);
 				}
 			}
 			// バッファ−＞画像バッファ転送
@@ -2202,7 +2195,7 @@ namespace Zalmevio.Imaging
           while(i <= cx + 1) {
             if(i>=0 && i<bmp.Width) {
               // Each neighbour is blended toward the centre colour, weight/10 of its own colour.
-              // The centre pixel and alpha are replaced with opaque colours.
+              // The centre pixel is left as it is, and the written neighbours become opaque.
               if(j!=cy || i!=cx) {
                 c=bmp.GetPixel(i, j);
                 int w=weight3x3[fi + gi];
@@ -2271,10 +2264,10 @@ namespace Zalmevio.Imaging
 			System.Runtime.InteropServices.Marshal.Copy(bdata_read.Scan0, newbuff, 0, buffsize);
 			// 画像処理
 			for(int p=0; p < buffsize; p+=4) {
-				int b=( int)newbuff[p];
-				int g=( int)newbuff[p+1];
-				int r=( int)newbuff[p+2];
-				int a=(int)newbuff[p+3];
+				int b=newbuff[p];
+				int g=newbuff[p+1];
+				int r=newbuff[p+2];
+				int a=newbuff[p+3];
 				// Fully transparent pixels are excluded. The return value is the largest single
 				// bin across all three channels, for scaling the display.
 				if(a!=0) {
@@ -2290,12 +2283,12 @@ namespace Zalmevio.Imaging
 
 		/*======== Internal Functions ========*/
 
-    private static ImageCodecInfo _GetEncoderInfo(string mineType)
+    private static ImageCodecInfo _GetEncoderInfo(string mimeType)
     {
 			// Returns null if no encoder matches. The Save calls then throw, and that is reported
 			// as -2.
 			foreach(ImageCodecInfo ici in ImageCodecInfo.GetImageEncoders()) {
-				if(ici.MimeType==mineType) { return(ici); }
+				if(ici.MimeType==mimeType) { return(ici); }
 			}
 			return(null);
     }
@@ -2353,7 +2346,7 @@ namespace Zalmevio.Imaging
     			map[170+k] =(byte)l;
     			l-=6;
     		}
-    		map[255]=(byte)0;
+    		map[255]=0;
     		return(0);
     	}
     	return(-1);
@@ -2429,12 +2422,12 @@ namespace Zalmevio.Imaging
 			_Matrix3x3_LaplacianOperation(blockbuff, laplacianfilter[filter_index], out outbuff);
 			// ラプラシアン加算
 			for(int p=0; p < bitmap_buffsize_read; p+=4) {
-				int lap_b=( int)outbuff[p+0];
-				int lap_g=( int)outbuff[p+1];
-				int lap_r=( int)outbuff[p+2];
-				int newval_b=((int)bitmap_buffer_read[p+0]) + lap_b;
-				int newval_g=((int)bitmap_buffer_read[p+1]) + lap_g;
-				int newval_r=((int)bitmap_buffer_read[p+2]) + lap_r;
+				int lap_b=outbuff[p+0];
+				int lap_g=outbuff[p+1];
+				int lap_r=outbuff[p+2];
+				int newval_b=bitmap_buffer_read[p+0] + lap_b;
+				int newval_g=bitmap_buffer_read[p+1] + lap_g;
+				int newval_r=bitmap_buffer_read[p+2] + lap_r;
 				bitmap_buffer_read[p+0]=(byte)_MinMax256(newval_b);
 				bitmap_buffer_read[p+1]=(byte)_MinMax256(newval_g);
 				bitmap_buffer_read[p+2]=(byte)_MinMax256(newval_r);
@@ -2664,7 +2657,7 @@ namespace Zalmevio.Imaging
  	  		byte b=(byte)(m_buff[p+0] & mask);
     		byte g=(byte)(m_buff[p+1] & mask);
     		byte r=(byte)(m_buff[p+2] & mask);
-    		return(Color.FromArgb( (int)r, (int)g, (int)b));
+    		return(Color.FromArgb(r, g, b));
     	}
 
     	public Color GetAColor(int x, int y)
@@ -2674,7 +2667,7 @@ namespace Zalmevio.Imaging
     		byte g=m_buff[p+1];
     		byte r=m_buff[p+2];
     		byte a=m_buff[p+3];
-    		return(Color.FromArgb( (int)a, (int)r, (int)g, (int)b));
+    		return(Color.FromArgb(a, r, g, b));
     	}
 
     	/// <summary>
