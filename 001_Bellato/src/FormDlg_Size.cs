@@ -36,7 +36,7 @@ namespace Bellato
 			private Size		m_size;		// サイズ
 
 			public int		SetID		{ get { return m_setid; } }
-			public string	DisplayText	{ get { string s; s = string.Format( "{0}　{1}x{2}", m_text, m_size.Width, m_size.Height ); return s; } }
+			public string	DisplayText	{ get { return string.Format( "{0}　{1}x{2}", m_text, m_size.Width, m_size.Height ); } }
 			public Size		Size		{ get { return m_size; } }
 
 			public DefaultSizeSet( int setid, string text, Size size )
@@ -283,7 +283,7 @@ namespace Bellato
 				// A preset with a zero side beeps and returns without setting DialogResult, so the
 				// dialog stays open.
 				if( ds.Size.Width < 1 || ds.Size.Height < 1 ) {
-					CsWin32.CsBeep( MbSounds.MbWarning );
+					CsWin32.CsBeep( MbSounds.MB_ICONWARNING );
 					return;
 				} else {
 				    m_selected_defset = ds.SetID;

@@ -7,6 +7,5 @@ namespace Zalmevio
     {
         MB_ICONEXCLAMATION = 0x00000030,
         MB_ICONWARNING = 0x00000030,
-        MbWarning = 0x00000030,
     }
 }
