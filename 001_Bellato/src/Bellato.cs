@@ -23,8 +23,8 @@ namespace Bellato
             switch(fext)
             {
                 case ".cmn": return CiTypes.FF_CAT;
-                case ".jpg": return CiTypes.FF_IMAGE_MIN;
-                case ".jpeg": return CiTypes.FF_IMAGE_MIN;
+                case ".jpg": return CiTypes.FF_JPG;
+                case ".jpeg": return CiTypes.FF_JPG;
                 case ".bmp": return CiTypes.FF_DIB;
                 case ".tga": return CiTypes.FF_TGA;
                 case ".pcd": return CiTypes.FF_PCD;
@@ -35,17 +35,17 @@ namespace Bellato
                 case ".png": return CiTypes.FF_PNG;
                 case ".wmf": return CiTypes.FF_WMF;
 
-                case ".mid": return CiTypes.FF_MCI_MIN;
+                case ".mid": return CiTypes.FF_MIDI;
                 case ".wav": return CiTypes.FF_WAVE;
-                case ".aif": return CiTypes.FF_EXT_SOUND;
-                case ".aiff": return CiTypes.FF_EXT_SOUND;
+                case ".aif": return CiTypes.FF_AIFF;
+                case ".aiff": return CiTypes.FF_AIFF;
                 case ".ram": return CiTypes.FF_RAM;
                 case ".abs": return CiTypes.FF_ABS;
                 case ".mp3": return CiTypes.FF_MP3;
                 case ".m3u": return CiTypes.FF_M3U;
                 case ".wma": return CiTypes.FF_WMA;
 
-                case ".avi": return CiTypes.FF_EXT_MOVIE;
+                case ".avi": return CiTypes.FF_AVI;
                 case ".mpg": return CiTypes.FF_MPG;
                 case ".mpeg": return CiTypes.FF_MPG;
                 case ".mov": return CiTypes.FF_MOV;

@@ -35,7 +35,7 @@ namespace Bellato
 			this.InitializeComponent();
 			// Must follow InitializeComponent, which creates pnl_palette and gives it the default
 			// cursor this replaces.
-			m_hcursor = Telnetra.F7mdicons_GetHCursor( 4 );
+			m_hcursor = Telnetra.F7mdicons_GetHCursor( (int)Telnetra.F7Cursors.CURSOR_SYRING );
 			pnl_palette.Cursor = new Cursor( m_hcursor );
 		}
 		public Bitmap ImageBitmap

@@ -57,7 +57,7 @@ namespace Bellato
 			// Values outside 0 to 255 are ignored and the control keeps its previous value.
 			set
 			{
-				if(value >= 0 && value <= 255) num_alpha.Value = (decimal)value;
+				if(value >= 0 && value <= 255) num_alpha.Value = value;
 			}
 		}
 
@@ -66,7 +66,7 @@ namespace Bellato
 			InitializeComponent();
 
 			//アイコンパックからカーソル取得
-			m_hcursor = Telnetra.F7mdicons_GetHCursor(4);
+			m_hcursor = Telnetra.F7mdicons_GetHCursor((int)Telnetra.F7Cursors.CURSOR_SYRING);
 
 			pnl_colors.Cursor = new Cursor(m_hcursor);
 			lbl_A.Cursor = new Cursor(m_hcursor);
@@ -75,8 +75,8 @@ namespace Bellato
 			m_rects = new Rectangle[28];
 			m_palettes = new Color[28];
 
-			// Each row of four runs from full intensity down through 192, 128 and 64: greys, then
-			// yellow, magenta, red, cyan, green and blue.
+			// Each row of four runs from full intensity down through 192, 128 and 64 (the grey row ends
+			// in black): greys, then yellow, magenta, red, cyan, green and blue.
 			m_palettes[0] = Color.FromArgb(255, 255, 255, 255);
 			m_palettes[1] = Color.FromArgb(255, 192, 192, 192);
 			m_palettes[2] = Color.FromArgb(255, 128, 128, 128);

@@ -43,7 +43,7 @@ namespace Bellato {
         private Rectangle m_trackerRect_LM;
         private Rectangle m_trackerRect_RM;
 
-        private int m_tracker_shape;						// (0 : square, 1 : triangle)
+        private int m_tracker_shape;						// (0 : square, 1 : rectangle)
         private int m_zoomratio;							// (view_map.Ratio)
         private int m_msmove_action;						// (0 : nothing, 1 : new tracker, 2 : change tracker, 3 : move tracker, 4 : select get pixel)
         private IntPtr m_hcursor;
@@ -62,7 +62,7 @@ namespace Bellato {
         private List<Point> m_list_fingerPoints = new List<Point>();
 
         [DllImport("gdi32.dll")] private static extern int SetROP2(IntPtr hdc, int fnDrawMode);
-        [DllImport("gdi32.dll")] private static extern bool MoveToEx(IntPtr hdc, int X, int Y, IntPtr lprect);
+        [DllImport("gdi32.dll")] private static extern bool MoveToEx(IntPtr hdc, int X, int Y, IntPtr lppt);
         [DllImport("gdi32.dll")] private static extern bool LineTo(IntPtr hdc, int nXEnd, int nYEnd);
 
 
@@ -130,9 +130,9 @@ namespace Bellato {
         public void StartGetPixel(int selecttype) {
             m_msmove_action = 4;				// 現在の座標を得るモードにする
             if (selecttype == 0) {
-                m_hcursor = Telnetra.F7mdicons_GetHCursor(4);
+                m_hcursor = Telnetra.F7mdicons_GetHCursor((int)Telnetra.F7Cursors.CURSOR_SYRING);
             } else {
-                m_hcursor = Telnetra.F7mdicons_GetHCursor(5);
+                m_hcursor = Telnetra.F7mdicons_GetHCursor((int)Telnetra.F7Cursors.CURSOR_TRANSPARENT);
             }
             this.Cursor = new Cursor(m_hcursor);
             Cursor.Clip = this.RectangleToScreen(this.ClientRectangle);
@@ -144,7 +144,7 @@ namespace Bellato {
             m_msmove_action = 9;				// 点描モードを開始
             m_color_pixdraw = color;
             m_pensize_pixdraw = pensize;
-            m_hcursor = Telnetra.F7mdicons_GetHCursor(2);
+            m_hcursor = Telnetra.F7mdicons_GetHCursor((int)Telnetra.F7Cursors.CURSOR_PEN);
             this.Cursor = new Cursor(m_hcursor);
             Cursor.Clip = this.RectangleToScreen(this.ClientRectangle);
             Cursor.Position = this.PointToScreen(Point.Empty);
@@ -157,7 +157,7 @@ namespace Bellato {
             } else {
                 m_msmove_action = 5;			// ポットモードを開始
             }
-            m_hcursor = Telnetra.F7mdicons_GetHCursor(3);
+            m_hcursor = Telnetra.F7mdicons_GetHCursor((int)Telnetra.F7Cursors.CURSOR_POT);
             this.Cursor = new Cursor(m_hcursor);
             Cursor.Clip = this.RectangleToScreen(this.ClientRectangle);
             Cursor.Position = this.PointToScreen(Point.Empty);
@@ -166,7 +166,7 @@ namespace Bellato {
 
         public void StartLineDraw() {
             m_msmove_action = 11;				// 直線描画モードを開始
-            m_hcursor = Telnetra.F7mdicons_GetHCursor(0);
+            m_hcursor = Telnetra.F7mdicons_GetHCursor((int)Telnetra.F7Cursors.CURSOR_CROSSBW);
             this.Cursor = new Cursor(m_hcursor);
             Cursor.Clip = this.RectangleToScreen(this.ClientRectangle);
             Cursor.Position = this.PointToScreen(Point.Empty);
@@ -181,7 +181,7 @@ namespace Bellato {
             } else {				// Normal
                 m_msmove_action = 13;			// 四角描画モードを開始
             }
-            m_hcursor = Telnetra.F7mdicons_GetHCursor(0);
+            m_hcursor = Telnetra.F7mdicons_GetHCursor((int)Telnetra.F7Cursors.CURSOR_CROSSBW);
             this.Cursor = new Cursor(m_hcursor);
             Cursor.Clip = this.RectangleToScreen(this.ClientRectangle);
             Cursor.Position = this.PointToScreen(Point.Empty);
@@ -194,7 +194,7 @@ namespace Bellato {
             } else {
                 m_msmove_action = 17;			// 丸描画（塗りつぶし無し）モードを開始
             }
-            m_hcursor = Telnetra.F7mdicons_GetHCursor(0);
+            m_hcursor = Telnetra.F7mdicons_GetHCursor((int)Telnetra.F7Cursors.CURSOR_CROSSBW);
             this.Cursor = new Cursor(m_hcursor);
             Cursor.Clip = this.RectangleToScreen(this.ClientRectangle);
             Cursor.Position = this.PointToScreen(Point.Empty);
@@ -203,7 +203,7 @@ namespace Bellato {
 
         public void StartFingerDraw() {
             m_msmove_action = 7;				// 指描モードを開始
-            m_hcursor = Telnetra.F7mdicons_GetHCursor(1);
+            m_hcursor = Telnetra.F7mdicons_GetHCursor((int)Telnetra.F7Cursors.CURSOR_FINGER);
             this.Cursor = new Cursor(m_hcursor);
             Cursor.Clip = this.RectangleToScreen(this.ClientRectangle);
             Cursor.Position = this.PointToScreen(Point.Empty);
@@ -940,26 +940,26 @@ namespace Bellato {
                 ViRect = new Rectangle(x, y, w, h);
             }
             m_trackerRect_Vi = ViRect;
-            m_trackerRect_LT = new Rectangle(ViRect.Left, ViRect.Top, 7, 7);
-            m_trackerRect_RB = new Rectangle(ViRect.Right - 7, ViRect.Bottom - 7, 7, 7);
+            m_trackerRect_LT = new Rectangle(ViRect.Left, ViRect.Top, m_grip_size, m_grip_size);
+            m_trackerRect_RB = new Rectangle(ViRect.Right - m_grip_size, ViRect.Bottom - m_grip_size, m_grip_size, m_grip_size);
             m_trackerRect_RT = Rectangle.Empty;
             m_trackerRect_LB = Rectangle.Empty;
             m_trackerRect_TM = Rectangle.Empty;
             m_trackerRect_BM = Rectangle.Empty;
             m_trackerRect_LM = Rectangle.Empty;
             m_trackerRect_RM = Rectangle.Empty;
-            if (ViRect.Width >= (2 * 7) && ViRect.Height >= (2 * 7)) {
-                m_trackerRect_RT = new Rectangle(ViRect.Right - 7, ViRect.Top, 7, 7);
-                m_trackerRect_LB = new Rectangle(ViRect.Left, ViRect.Bottom - 7, 7, 7);
-                if (ViRect.Width >= 5 * 7) {
-                    int x = ViRect.Left + ViRect.Width / 2 - 7 / 2;
-                    m_trackerRect_TM = new Rectangle(x, ViRect.Top, 7, 7);
-                    m_trackerRect_BM = new Rectangle(x, ViRect.Bottom - 7, 7, 7);
+            if (ViRect.Width >= (2 * m_grip_size) && ViRect.Height >= (2 * m_grip_size)) {
+                m_trackerRect_RT = new Rectangle(ViRect.Right - m_grip_size, ViRect.Top, m_grip_size, m_grip_size);
+                m_trackerRect_LB = new Rectangle(ViRect.Left, ViRect.Bottom - m_grip_size, m_grip_size, m_grip_size);
+                if (ViRect.Width >= 5 * m_grip_size) {
+                    int x = ViRect.Left + ViRect.Width / 2 - m_grip_size / 2;
+                    m_trackerRect_TM = new Rectangle(x, ViRect.Top, m_grip_size, m_grip_size);
+                    m_trackerRect_BM = new Rectangle(x, ViRect.Bottom - m_grip_size, m_grip_size, m_grip_size);
                 }
-                if (ViRect.Height >= 5 * 7) {
-                    int y = ViRect.Top + ViRect.Height / 2 - 7 / 2;
-                    m_trackerRect_LM = new Rectangle(ViRect.Left, y, 7, 7);
-                    m_trackerRect_RM = new Rectangle(ViRect.Right - 7, y, 7, 7);
+                if (ViRect.Height >= 5 * m_grip_size) {
+                    int y = ViRect.Top + ViRect.Height / 2 - m_grip_size / 2;
+                    m_trackerRect_LM = new Rectangle(ViRect.Left, y, m_grip_size, m_grip_size);
+                    m_trackerRect_RM = new Rectangle(ViRect.Right - m_grip_size, y, m_grip_size, m_grip_size);
                 }
             }
         }
