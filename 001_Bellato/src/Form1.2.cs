@@ -126,7 +126,7 @@ namespace Bellato
 
             // PaletteBox配置
             m_PaletteBoxVisible = W32.CsGetProfile("PaletteBox", "Show", false, m_profile);
-            m_PaletteBoxLocation = _AnalizeLocation(W32.CsGetProfile("PaletteBox", "Locate", "", m_profile));
+            m_PaletteBoxLocation = _AnalyzeLocation(W32.CsGetProfile("PaletteBox", "Locate", "", m_profile));
             m_PaletteBoxAlphaVal = W32.CsGetProfile("PaletteBox", "AlphaValue", 255, m_profile);
             // パレットボックスをメニューから可視に
             toolStripMenuItem_PaletteBox.Checked = m_PaletteBoxVisible;
@@ -134,7 +134,7 @@ namespace Bellato
 
             // TrackerBox配置
             m_TrackerBoxVisible = W32.CsGetProfile("TrackerBox", "Show", false, m_profile);
-            m_TrackerBoxLocation = _AnalizeLocation(W32.CsGetProfile("TrackerBox", "Locate", "", m_profile));
+            m_TrackerBoxLocation = _AnalyzeLocation(W32.CsGetProfile("TrackerBox", "Locate", "", m_profile));
             // トラッカーボックスをメニューから可視に
             toolStripMenuItem_TrackerBox.Checked = m_TrackerBoxVisible;
             _ShowTrackerBox(m_TrackerBoxVisible);
@@ -248,8 +248,8 @@ namespace Bellato
             string buf;
             int svindex = 1; // 初期インデックス
 
-            di.ts = (ToolStrip)toolStrip_Standard;
-            di.pt = _AnalizeLocation(W32.CsGetProfile("TSLocation", "Locate.Standard", "", fnm));
+            di.ts = toolStrip_Standard;
+            di.pt = _AnalyzeLocation(W32.CsGetProfile("TSLocation", "Locate.Standard", "", fnm));
             buf = W32.CsGetProfile("TSLocation", "Dock.Standard", "", fnm);
             if (buf == "Top")
                 list_top.Add(di);
@@ -263,8 +263,8 @@ namespace Bellato
                 toolStripPanel_Top.Join(di.ts, svindex++); // Dock外は上段に強制配置
 
 
-            di.ts = (ToolStrip)toolStrip_Filter;
-            di.pt = _AnalizeLocation(W32.CsGetProfile("TSLocation", "Locate.Filter", "", fnm));
+            di.ts = toolStrip_Filter;
+            di.pt = _AnalyzeLocation(W32.CsGetProfile("TSLocation", "Locate.Filter", "", fnm));
             buf = W32.CsGetProfile("TSLocation", "Dock.Filter", "", fnm);
             if (buf == "Top")
                 list_top.Add(di);
@@ -277,8 +277,8 @@ namespace Bellato
             else
                 toolStripPanel_Top.Join(di.ts, svindex++); // Dock外は上段に強制配置
 
-            di.ts = (ToolStrip)toolStrip_Color;
-            di.pt = _AnalizeLocation(W32.CsGetProfile("TSLocation", "Locate.Color", "", fnm));
+            di.ts = toolStrip_Color;
+            di.pt = _AnalyzeLocation(W32.CsGetProfile("TSLocation", "Locate.Color", "", fnm));
             buf = W32.CsGetProfile("TSLocation", "Dock.Color", "", fnm);
             if (buf == "Top")
                 list_top.Add(di);
@@ -291,8 +291,8 @@ namespace Bellato
             else
                 toolStripPanel_Top.Join(di.ts, svindex++); // Dock外は上段に強制配置
 
-            di.ts = (ToolStrip)toolStrip_Edit;
-            di.pt = _AnalizeLocation(W32.CsGetProfile("TSLocation", "Locate.Edit", "", fnm));
+            di.ts = toolStrip_Edit;
+            di.pt = _AnalyzeLocation(W32.CsGetProfile("TSLocation", "Locate.Edit", "", fnm));
             buf = W32.CsGetProfile("TSLocation", "Dock.Edit", "", fnm);
             if (buf == "Top")
                 list_top.Add(di);
@@ -305,8 +305,8 @@ namespace Bellato
             else
                 toolStripPanel_Top.Join(di.ts, svindex++); // Dock外は上段に強制配置
 
-            di.ts = (ToolStrip)toolStrip_Draw;
-            di.pt = _AnalizeLocation(W32.CsGetProfile("TSLocation", "Locate.Draw", "", fnm));
+            di.ts = toolStrip_Draw;
+            di.pt = _AnalyzeLocation(W32.CsGetProfile("TSLocation", "Locate.Draw", "", fnm));
             buf = W32.CsGetProfile("TSLocation", "Dock.Draw", "", fnm);
             if (buf == "Top")
                 list_top.Add(di);
@@ -369,31 +369,31 @@ namespace Bellato
             string tx;
 
             // toolStrip_Standard
-            buf = _AnalizeTsParent(toolStrip_Standard);
+            buf = _AnalyzeTsParent(toolStrip_Standard);
             tx = string.Format("{0},{1}", toolStrip_Standard.Location.X, toolStrip_Standard.Location.Y);
             W32.CsWriteProfile("TSLocation", "Dock.Standard", buf, fnm);
             W32.CsWriteProfile("TSLocation", "Locate.Standard", tx, fnm);
 
             // toolStrip_Filter
-            buf = _AnalizeTsParent(toolStrip_Filter);
+            buf = _AnalyzeTsParent(toolStrip_Filter);
             tx = string.Format("{0},{1}", toolStrip_Filter.Location.X, toolStrip_Filter.Location.Y);
             W32.CsWriteProfile("TSLocation", "Dock.Filter", buf, fnm);
             W32.CsWriteProfile("TSLocation", "Locate.Filter", tx, fnm);
 
             // toolStrip_Color
-            buf = _AnalizeTsParent(toolStrip_Color);
+            buf = _AnalyzeTsParent(toolStrip_Color);
             tx = string.Format("{0},{1}", toolStrip_Color.Location.X, toolStrip_Color.Location.Y);
             W32.CsWriteProfile("TSLocation", "Dock.Color", buf, fnm);
             W32.CsWriteProfile("TSLocation", "Locate.Color", tx, fnm);
 
             // toolStrip_Edit
-            buf = _AnalizeTsParent(toolStrip_Edit);
+            buf = _AnalyzeTsParent(toolStrip_Edit);
             tx = string.Format("{0},{1}", toolStrip_Edit.Location.X, toolStrip_Edit.Location.Y);
             W32.CsWriteProfile("TSLocation", "Dock.Edit", buf, fnm);
             W32.CsWriteProfile("TSLocation", "Locate.Edit", tx, fnm);
 
             // toolStrip_Draw
-            buf = _AnalizeTsParent(toolStrip_Draw);
+            buf = _AnalyzeTsParent(toolStrip_Draw);
             tx = string.Format("{0},{1}", toolStrip_Draw.Location.X, toolStrip_Draw.Location.Y);
             W32.CsWriteProfile("TSLocation", "Dock.Draw", buf, fnm);
             W32.CsWriteProfile("TSLocation", "Locate.Draw", tx, fnm);
@@ -406,7 +406,7 @@ namespace Bellato
         private void _LoadImProcessParameter(string fnm)
         {
             // 吸い取り色
-            m_syring_color = _AnalizeColor(W32.CsGetProfile("Parameter", "SyringColor", "0,0,0", fnm));
+            m_syring_color = _AnalyzeColor(W32.CsGetProfile("Parameter", "SyringColor", "0,0,0", fnm));
 
             // 描画ポットパラメータ
             m_pottype = W32.CsGetProfile("Parameter", "DrawPotType", 0, fnm);
@@ -432,10 +432,10 @@ namespace Bellato
             m_new_type = W32.CsGetProfile("Parameter", "NewType", 0, fnm);
             m_new_width = W32.CsGetProfile("Parameter", "NewWidth", 512, fnm);
             m_new_height = W32.CsGetProfile("Parameter", "NewHeight", 384, fnm);
-            m_color1 = _AnalizeColor(W32.CsGetProfile("Parameter", "NewColor1", "255,255,255", fnm));
-            m_color2 = _AnalizeColor(W32.CsGetProfile("Parameter", "NewColor2", "255,0,0", fnm));
-            m_color3 = _AnalizeColor(W32.CsGetProfile("Parameter", "NewColor3", "0,255,0", fnm));
-            m_color4 = _AnalizeColor(W32.CsGetProfile("Parameter", "NewColor4", "0,0,255", fnm));
+            m_color1 = _AnalyzeColor(W32.CsGetProfile("Parameter", "NewColor1", "255,255,255", fnm));
+            m_color2 = _AnalyzeColor(W32.CsGetProfile("Parameter", "NewColor2", "255,0,0", fnm));
+            m_color3 = _AnalyzeColor(W32.CsGetProfile("Parameter", "NewColor3", "0,255,0", fnm));
+            m_color4 = _AnalyzeColor(W32.CsGetProfile("Parameter", "NewColor4", "0,0,255", fnm));
         }
 
         /// <summary>
@@ -452,7 +452,7 @@ namespace Bellato
 
             // 描画ポットパラメータ
             W32.CsWriteProfile("Parameter", "DrawPotType", m_pottype, fnm);
-            W32.CsWriteProfile("Parameter", "DrawPotFloodMask", (int)m_potflood_maskbyte, fnm);
+            W32.CsWriteProfile("Parameter", "DrawPotFloodMask", m_potflood_maskbyte, fnm);
 
             // 描画サイズパラメータ
             W32.CsWriteProfile("Parameter", "DrawPixelPenSize", m_pensize_pixdraw, fnm);
@@ -481,7 +481,7 @@ namespace Bellato
         /// </summary>
         /// <param name="text_point">文字列</param>
         /// <returns></returns>
-        private Point _AnalizeLocation(string text_point)
+        private Point _AnalyzeLocation(string text_point)
         {
             if (text_point == "")
             {
@@ -516,7 +516,7 @@ namespace Bellato
         /// </summary>
         /// <param name="text_color">文字列</param>
         /// <returns></returns>
-        private Color _AnalizeColor(string text_color)
+        private Color _AnalyzeColor(string text_color)
         {
             if (text_color == "")
             {
@@ -552,7 +552,7 @@ namespace Bellato
         /// </summary>
         /// <param name="ts">対象ToolStrip</param>
         /// <returns></returns>
-        private string _AnalizeTsParent(ToolStrip ts)
+        private string _AnalyzeTsParent(ToolStrip ts)
         {
             
             ToolStripPanel buf = (ToolStripPanel)ts.Parent;
@@ -697,7 +697,7 @@ namespace Bellato
 
         #endregion ドラッグドロップ存在チェック
 
-        #region ドラッグドロップ存在チェック2
+        #region クリップボード／キー入力
 
         /// <summary>
         /// クリップボード取得
@@ -782,9 +782,9 @@ namespace Bellato
 
 
 
-        #endregion ドラッグドロップ存在チェック2
+        #endregion クリップボード／キー入力
 
-        #region 疑似by構造体
+        #region ツールストリップ配置情報
         public struct DockInfo
         {
             public ToolStrip ts;
@@ -801,6 +801,6 @@ namespace Bellato
                     return (a.pt.X - b.pt.X);
             }
         }
-        #endregion 疑似by構造体
+        #endregion ツールストリップ配置情報
     }
 }

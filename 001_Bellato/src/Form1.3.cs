@@ -257,8 +257,8 @@ namespace Bellato
 				g.DrawString(frm.Text, this.Font, Brushes.Black, ptml);
 					// タイトルの記入
 				SizeF szft = g.MeasureString(frm.Text, this.Font, 2000, strformat);
-				int ialp = (int)Math.Ceiling(szft.Width);
-				dpos.X = Math.Max(curxpos+ialp+16,dpos.X);	// 右隣である
+				int titlewidth = (int)Math.Ceiling(szft.Width);
+				dpos.X = Math.Max(curxpos+titlewidth+16,dpos.X);	// 右隣である
 				dpos.Y += 16;	// 上に文字列があるので、その分増加
 			}
 			// 行設定
@@ -283,8 +283,8 @@ namespace Bellato
 						g.DrawString(frm.Text, this.Font, Brushes.Black, ptml);
 							// タイトルの記入
 						SizeF szft = g.MeasureString(frm.Text, this.Font, 2000, strformat);
-						int ialp = (int)Math.Ceiling(szft.Width);
-						dpos.X = Math.Max(curxpos+ialp+16,dpos.X);	// 右隣である
+						int titlewidth = (int)Math.Ceiling(szft.Width);
+						dpos.X = Math.Max(curxpos+titlewidth+16,dpos.X);	// 右隣である
 						dpos.Y = Math.Max(curypos+destrct.Height + 16 + 16, dpos.Y);	// 下部余地が加算される
 					}
 					curxpos = dpos.X;	// 行方向最大位置
@@ -308,8 +308,8 @@ namespace Bellato
 						g.DrawString(frm.Text, this.Font, Brushes.Black, ptml);
 							// タイトルの記入
 						SizeF szft = g.MeasureString(frm.Text, this.Font, 2000, strformat);
-						int ialp = (int)Math.Ceiling(szft.Width);
-						dpos.X = Math.Max(curxpos+ialp+16,dpos.X);	// 右隣である
+						int titlewidth = (int)Math.Ceiling(szft.Width);
+						dpos.X = Math.Max(curxpos+titlewidth+16,dpos.X);	// 右隣である
 						dpos.Y += 16;	// 上に文字列があるので、その分増加
 					}
 					curxpos = dpos.X;	// 行方向最大位置
@@ -370,7 +370,7 @@ namespace Bellato
 		}
 
 		/// <summary>
-		/// 毎秒起動ルーチン
+		/// 0.1秒毎の起動ルーチン
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
@@ -641,7 +641,7 @@ namespace Bellato
 			child.ImageChangeNotify += new
 					FormChild.ImageChangeNotifyEventHandler(ChildForm_ImageChangeNotify);
 			child.TrackerChangeNotify += new
-					FormChild.TrackerChangNotifyEventHandler(ChildForm_TrackerChangeNotify);
+					FormChild.TrackerChangeNotifyEventHandler(ChildForm_TrackerChangeNotify);
 			child.SyringColorSelected += new
 					FormChild.SyringColorSelectedEventHandler(ChildForm_SyringColorSelected);
 			// Mono はウィンドウ一覧やすべて閉じるで MdiChildActivate を送らないので、子の Activated と最後の子の FormClosed でも呼ぶ
@@ -767,12 +767,11 @@ namespace Bellato
 		/// <param name="frm">フォーム</param>
 		private void _DrawStatusAttr(FormChild frm)
 		{
-			FormChild child = frm;
-			this.toolStripStatusLabel_Zoom.Text = String.Format("x{0,2}倍",child.ZoomRatio);
-			this.toolStripStatusLabel_Size.Text = String.Format("{0,4} x {1,4}",child.BitmapSize.Width,child.BitmapSize.Height);
-			this.toolStripStatusLabel_Bpp.Text = String.Format("{0,2}bpp",child.OriginalBpp);
+			this.toolStripStatusLabel_Zoom.Text = String.Format("x{0,2}倍",frm.ZoomRatio);
+			this.toolStripStatusLabel_Size.Text = String.Format("{0,4} x {1,4}",frm.BitmapSize.Width,frm.BitmapSize.Height);
+			this.toolStripStatusLabel_Bpp.Text = String.Format("{0,2}bpp",frm.OriginalBpp);
 			this.toolStripStatusLabel_State.ForeColor = Color.White;
-			this.toolStripStatusLabel_State.Text = child.ImageBitmap.PixelFormat.ToString();
+			this.toolStripStatusLabel_State.Text = frm.ImageBitmap.PixelFormat.ToString();
 		}
 		/// <summary>
 		/// ステータスバー・トラッカー位置表示--共通処理

@@ -1037,14 +1037,14 @@ namespace Bellato
 
 				FormDlg_Brightness	dlg = new FormDlg_Brightness(activechildform.ImageBitmap, activechildform.Tracker);
 				dlg.BrightnessPercent = m_brightness_val;
-				dlg.ContrastPercent = m_contrtast_val;
+				dlg.ContrastPercent = m_contrast_val;
 				System.Windows.Forms.DialogResult	dlgresult = dlg.ShowDialog(this);
 				if (dlgresult == DialogResult.OK)
 				{
 					m_brightness_val = dlg.BrightnessPercent;
-					m_contrtast_val = dlg.ContrastPercent;
+					m_contrast_val = dlg.ContrastPercent;
 
-					activechildform.Brightness(activechildform.Tracker, true, m_brightness_val, m_contrtast_val);
+					activechildform.Brightness(activechildform.Tracker, true, m_brightness_val, m_contrast_val);
 				}
 				dlg.Dispose();
 			}

@@ -24,8 +24,7 @@ namespace Bellato
             if (child.OriginalBpp <= 8) return;
             FormDlg_Gamma dlg = new FormDlg_Gamma(child.ImageBitmap, child.Tracker);
             dlg.GammaValue = m_gamma_val;
-            DialogResult x = dlg.ShowDialog(this);
-            if (x == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 m_gamma_val = dlg.GammaValue;
                 child.Gamma(child.Tracker, true, m_gamma_val);
@@ -42,8 +41,7 @@ namespace Bellato
                 dlg.TonePercentR = m_toneR_val;
                 dlg.TonePercentG = m_toneG_val;
                 dlg.TonePercentB = m_toneB_val;
-                DialogResult x = dlg.ShowDialog(this);
-                if (x == DialogResult.OK)
+                if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     m_toneR_val = dlg.TonePercentR;
                     m_toneG_val = dlg.TonePercentG;
@@ -60,11 +58,9 @@ namespace Bellato
                 FormChild child = (FormChild)this.ActiveMdiChild;
                 if (child.OriginalBpp <= 8) return;
                 FormDlg_RGBSwap dlg = new FormDlg_RGBSwap(child.ImageBitmap, child.Tracker);
-                DialogResult x = dlg.ShowDialog(this);
-                if (x == DialogResult.OK)
+                if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    int m = dlg.SelectedSwapMode;
-                    child.RGBSwap(child.Tracker, true, m);
+                    child.RGBSwap(child.Tracker, true, dlg.SelectedSwapMode);
                 }
                 dlg.Dispose();
             }
@@ -85,8 +81,7 @@ namespace Bellato
                 if (child.OriginalBpp <= 8) return;
                 FormDlg_XOR dlg = new FormDlg_XOR(child.ImageBitmap, child.Tracker);
                 dlg.XorColor = m_xor_color;
-                DialogResult x = dlg.ShowDialog(this);
-                if (x == DialogResult.OK)
+                if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     m_xor_color = dlg.XorColor;
                     child.XOR(child.Tracker, true, m_xor_color);
@@ -97,11 +92,11 @@ namespace Bellato
         private void toolStripMenuItem_HalfTone_Click(object sender, System.EventArgs e)
         {
             ToolStripMenuItem mi = (ToolStripMenuItem)sender;
-            int m = System.Convert.ToInt32(mi.Tag);
+            int percent = System.Convert.ToInt32(mi.Tag);
             if (this.ActiveMdiChild != null)
             {
                 FormChild child = (FormChild)this.ActiveMdiChild;
-                child.HalfTone(child.Tracker, true, m);
+                child.HalfTone(child.Tracker, true, percent);
             }
         }
         private void toolStripMenuItem_GrayScale_Click(object sender, System.EventArgs e)
@@ -128,8 +123,7 @@ namespace Bellato
             FormDlg_Hue dlg = new FormDlg_Hue(child.ImageBitmap, child.Tracker);
             dlg.HueValue = m_hue_val;
             dlg.SelectedMode = m_hue_mode;
-            DialogResult x = dlg.ShowDialog(this);
-            if (x == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 m_hue_val = dlg.HueValue;
                 m_hue_mode = dlg.SelectedMode;
@@ -148,8 +142,7 @@ namespace Bellato
                 if (child.OriginalBpp <= 8) return;
                 FormDlg_EdgeEnhance dlg = new FormDlg_EdgeEnhance(child.ImageBitmap, child.Tracker);
                 dlg.EnhanceValue = m_enhance_val;
-                DialogResult x = dlg.ShowDialog(this);
-                if (x == DialogResult.OK)
+                if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     this.Cursor = Cursors.WaitCursor;
                     m_enhance_val = dlg.EnhanceValue;
@@ -167,8 +160,7 @@ namespace Bellato
                 if (child.OriginalBpp <= 8) return;
                 FormDlg_BandpassRGB dlg = new FormDlg_BandpassRGB(child.ImageBitmap, child.Tracker);
                 dlg.Param = m_bandparam_rgb;
-                DialogResult x = dlg.ShowDialog(this);
-                if (x == DialogResult.OK)
+                if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     m_bandparam_rgb = dlg.Param;
                     child.BandPassRGB(child.Tracker, true, m_bandparam_rgb);
@@ -184,8 +176,7 @@ namespace Bellato
                 if (child.OriginalBpp <= 8) return;
                 FormDlg_BandpassHSV dlg = new FormDlg_BandpassHSV(child.ImageBitmap, child.Tracker);
                 dlg.Param = m_bandparam_hsv;
-                DialogResult x = dlg.ShowDialog(this);
-                if (x == DialogResult.OK)
+                if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     m_bandparam_hsv = dlg.Param;
                     child.BandPassHSV(child.Tracker, true, m_bandparam_hsv);
@@ -210,8 +201,7 @@ namespace Bellato
                 FormDlg_ContourDef dlg = new FormDlg_ContourDef(child.ImageBitmap, child.Tracker);
                 dlg.SelectedMode = m_contour_mode;
                 dlg.Threshold = m_contour_threshold;
-                DialogResult x = dlg.ShowDialog(this);
-                if (x == DialogResult.OK)
+                if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     m_contour_mode = dlg.SelectedMode;
                     m_contour_threshold = dlg.Threshold;
@@ -233,8 +223,7 @@ namespace Bellato
                 dlg.RBits = m_posterR_val;
                 dlg.GBits = m_posterG_val;
                 dlg.BBits = m_posterB_val;
-                DialogResult x = dlg.ShowDialog(this);
-                if (x == DialogResult.OK)
+                if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     m_posterR_val = dlg.RBits;
                     m_posterG_val = dlg.GBits;
@@ -252,11 +241,10 @@ namespace Bellato
                 if (child.OriginalBpp <= 8) return;
                 FormDlg_Solarization dlg = new FormDlg_Solarization(child.ImageBitmap, child.Tracker);
                 dlg.MappingMode = m_solari_mapmode;
-                DialogResult x = dlg.ShowDialog(this);
-                if (x == DialogResult.OK)
+                if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     m_solari_mapmode = dlg.MappingMode;
-                    child.Solarizatoion(child.Tracker, true, m_solari_mapmode);
+                    child.Solarization(child.Tracker, true, m_solari_mapmode);
                 }
                 dlg.Dispose();
             }
@@ -269,8 +257,7 @@ namespace Bellato
                 if (child.OriginalBpp <= 8) return;
                 FormDlg_Mosaic dlg = new FormDlg_Mosaic(child.ImageBitmap, child.Tracker);
                 dlg.BlockSize = m_mosaic_block;
-                DialogResult x = dlg.ShowDialog(this);
-                if (x == DialogResult.OK)
+                if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     m_mosaic_block = dlg.BlockSize;
                     child.Mosaic(child.Tracker, true, new Size(m_mosaic_block, m_mosaic_block));
@@ -425,8 +412,7 @@ namespace Bellato
                 if (child.OriginalBpp <= 8) return;
                 FormDlg_AlphaGrad dlg = new FormDlg_AlphaGrad();
                 dlg.AlphaValue = m_alpha_gradient;
-                DialogResult x = dlg.ShowDialog(this);
-                if (x == DialogResult.OK)
+                if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     m_alpha_gradient = dlg.AlphaValue;
                     child.AlphaGradient(child.Tracker, true, m_alpha_gradient);
@@ -486,8 +472,7 @@ namespace Bellato
                 if (m_pensize_rectdraw == 0) child.StartFillRectangleDraw(true, m_syring_color);
                 else if (m_pensize_rectdraw == 99)
                 {
-                    Int32 mask = _GetMeshPixelValue();
-                    child.StartMeshRectangleDraw(true, m_syring_color, mask);
+                    child.StartMeshRectangleDraw(true, m_syring_color, _GetMeshPixelValue());
                 }
                 else child.StartRectangleDraw(true, m_syring_color, m_pensize_rectdraw);
             }
@@ -505,8 +490,7 @@ namespace Bellato
             if (this.ActiveMdiChild != null)
             {
                 FormChild child = (FormChild)this.ActiveMdiChild;
-                Int32 mask = _GetMeshPixelValue();
-                child.StartMeshRectangleDraw(true, m_syring_color, mask);
+                child.StartMeshRectangleDraw(true, m_syring_color, _GetMeshPixelValue());
             }
         }
         private void toolStripMenuItem_EllipseDraw_Click(object sender, System.EventArgs e)
@@ -549,8 +533,7 @@ namespace Bellato
                 dlg.VerticalDirection = m_drawtext_applyverticaldir;
                 dlg.RenderHintParam = m_drawtext_renderhparam;
 
-                DialogResult x = dlg.ShowDialog(this);
-                if ((x == DialogResult.OK) && (dlg.DrawText != ""))
+                if ((dlg.ShowDialog(this) == DialogResult.OK) && (dlg.DrawText != ""))
                 {
                     m_drawtext_bcolor = dlg.DrawBColor;
                     m_drawtext_fcolor = dlg.DrawFColor;
@@ -571,7 +554,7 @@ namespace Bellato
         }
 
         // 表示メニュー
-        private void toolStripMenuItem_TBStandardl_Click(object sender, System.EventArgs e)
+        private void toolStripMenuItem_TBStandard_Click(object sender, System.EventArgs e)
         {
             toolStrip_Standard.Visible = !toolStrip_Standard.Visible;
             toolStripMenuItem_TBStandard.Checked = toolStrip_Standard.Visible;
@@ -620,8 +603,7 @@ namespace Bellato
                 {
                     FormDlg_Palette dlg = new FormDlg_Palette();
                     dlg.ImageBitmap = child.ImageBitmap;
-                    DialogResult x = dlg.ShowDialog(this);
-                    if (x == DialogResult.OK)
+                    if (dlg.ShowDialog(this) == DialogResult.OK)
                     {
                         m_syring_color = dlg.SelectedColor;
                     }
@@ -636,8 +618,8 @@ namespace Bellato
             {
                 FormChild child = (FormChild)this.ActiveMdiChild;
                 int[] histR, histG, histB;
-                int histResult = Imaging7.Histogram(child.ImageBitmap, out histR, out histG, out histB);
-                Bitmap hist = this._DrawHistogram(histResult, histR, histG, histB);
+                int maxcount = Imaging7.Histogram(child.ImageBitmap, out histR, out histG, out histB);
+                Bitmap hist = this._DrawHistogram(maxcount, histR, histG, histB);
                 this._OpenChildForm(hist, "");
             }
         }

@@ -20,14 +20,14 @@ namespace Bellato
     {
         void toolStripMenuItem_MixType_Click(object sender, EventArgs e)
         {
-            var t = (ToolStripMenuItem)sender;
+            var mi = (ToolStripMenuItem)sender;
             // The menu item's Tag holds the pixel size, which is stored first and then used to
             // update the check marks on the size menu.
-            m_pixsize_fingdraw = Convert.ToInt32(t.Tag);
+            m_pixsize_fingdraw = Convert.ToInt32(mi.Tag);
             _CheckFingerSizeMenu(m_pixsize_fingdraw);
         }
 
-        void toolStripButton_Paste_Click(object sender, EventArgs e)   // Reflect the internal clipboard in Child Window.
+        void toolStripButton_Paste_Click(object sender, EventArgs e)   // Pastes the clipboard image into the active child window or a new one.
         {
             Bitmap clipbmp = null;
             // m_inner_clipboard picks the image source. The inner bitmap is cloned so the paste
@@ -48,30 +48,30 @@ namespace Bellato
             // F7PasteInto ペーストオブジェクトを実画サイズ
             if (altdown && ActiveMdiChild != null)
             {
-                var form2 = (FormChild)ActiveMdiChild;
-                form2.PasteInto(clipbmp, true);
+                var child = (FormChild)ActiveMdiChild;
+                child.PasteInto(clipbmp, true);
                 return;
             }
             // F7StartPasteTo ペーストオブジェクトをボックスリサイズで貼り付け
             if (shiftdown && ActiveMdiChild != null)
             {
-                var form2 = (FormChild)ActiveMdiChild;
+                var child = (FormChild)ActiveMdiChild;
                 // A box paste needs the image to fit inside the document. If it is wider or taller
                 // than the child's bitmap, the paste is refused with a warning beep.
-                if (clipbmp.Width > form2.BitmapSize.Width || clipbmp.Height > form2.BitmapSize.Height)
+                if (clipbmp.Width > child.BitmapSize.Width || clipbmp.Height > child.BitmapSize.Height)
                 {
                     CsWin32.CsBeep(MbSounds.MB_ICONEXCLAMATION);
                     clipbmp.Dispose();
                     return;
                 }
-                form2.StartPasteTo(clipbmp, true);
+                child.StartPasteTo(clipbmp, true);
                 return;
             }
             // Normal Open Form
             _OpenChildForm(clipbmp, "");
         }
 
-        public void OpenCommandLineFile(string fnm)     // Called from the Main program upon startup.
+        public void OpenCommandLineFile(string fnm)     // Called from Form1_Load with the first command-line argument.
         {
             // A null result means the load failed. The file name and m_errmsg are then shown in
             // the status bar and no child window opens.
@@ -95,7 +95,7 @@ namespace Bellato
             Pen peng = new Pen(Color.FromArgb(128, 0, 255, 0));
             Pen penb = new Pen(Color.FromArgb(128, 0, 0, 255));
             Graphics g = Graphics.FromImage(bmp);
-            // maxcount must be positive because it is divided into both values. maxPxls scales a
+            // maxPxls scales a
             // count to the 250-pixel plot height, so for maxcount 4000 each count is 0.0625 px.
             double maxPxls = 250.0 / maxcount;
             int spacecount = maxcount / 16;

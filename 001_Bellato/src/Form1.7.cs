@@ -1067,7 +1067,7 @@ namespace Bellato{
          this.toolStripMenuItem_TBStandard.Name="toolStripMenuItem_TBStandard";
          this.toolStripMenuItem_TBStandard.Size=new System.Drawing.Size(179, 22);
          this.toolStripMenuItem_TBStandard.Text="標準(&T)";
-         this.toolStripMenuItem_TBStandard.Click += new System.EventHandler(this.toolStripMenuItem_TBStandardl_Click);
+         this.toolStripMenuItem_TBStandard.Click += new System.EventHandler(this.toolStripMenuItem_TBStandard_Click);
          // 
          // toolStripMenuItem_TBEdit
          // 

@@ -24,11 +24,11 @@ namespace Bellato
 	{
 		// デリゲート
 		public delegate void ImageChangeNotifyEventHandler(object sender, bool result, string errmsg);
-		public delegate void TrackerChangNotifyEventHandler(object sender);
+		public delegate void TrackerChangeNotifyEventHandler(object sender);
 		public delegate void SyringColorSelectedEventHandler(object sender, Color syring_color, bool result_state);
 
 		public event ImageChangeNotifyEventHandler ImageChangeNotify;
-		public event TrackerChangNotifyEventHandler TrackerChangeNotify;
+		public event TrackerChangeNotifyEventHandler TrackerChangeNotify;
 		public event SyringColorSelectedEventHandler SyringColorSelected;
 
 		// 描画モード(Start*で開始、右クリックで終了)
@@ -283,7 +283,7 @@ namespace Bellato
 		{
 			_Filter("ポスタリゼーション", area, undo, delegate (Bitmap b) { return Imaging7.Posterization(b, rbits, gbits, bbits); });
 		}
-		public void Solarizatoion(Rectangle area, bool undo, int mapmode)
+		public void Solarization(Rectangle area, bool undo, int mapmode)
 		{
 			_Filter("ソラリゼーション", area, undo, delegate (Bitmap b) { return Imaging7.Solarization(b, mapmode); });
 		}
@@ -354,8 +354,8 @@ namespace Bellato
 					case 2: return Q0Imaging.WinRMask(b, nega);
 					case 3: return Q0Imaging.FLMask(b, bsizex, nega);
 					case 4: return Q0Imaging.CPMask(b, bsizex, cpcode, nega);
-					case 5: return Q0Imaging.GrassMask(b, bsizex, nega);
-					case 6: return Q0Imaging.GrassRMask(b, bsizey, nega);
+					case 5: return Q0Imaging.GlassMask(b, bsizex, nega);
+					case 6: return Q0Imaging.GlassRMask(b, bsizey, nega);
 				}
 				return -1;
 			});

@@ -31,7 +31,7 @@ namespace Bellato
                     for (int x = 0; x + blksize <= W; x += blksize)
                     {
                         Rectangle R = new Rectangle(new Point(x, y), sz);
-                        using (Bitmap b = (Bitmap)bmp.Clone(R, bmp.PixelFormat))
+                        using (Bitmap b = bmp.Clone(R, bmp.PixelFormat))
                         {
                             b.RotateFlip(RotateFlipType.Rotate180FlipNone);
                             g.DrawImage(b, R);
@@ -46,9 +46,9 @@ namespace Bellato
 		}
 
         // ****************************************
-        // GrassMask
+        // GlassMask
         // ****************************************
-        public static int GrassMask(Bitmap bmp, int blksize, bool nega)
+        public static int GlassMask(Bitmap bmp, int blksize, bool nega)
         {
             if (bmp == null) return -1;
             if (bmp.PixelFormat != System.Drawing.Imaging.PixelFormat.Format32bppArgb) return -1;
@@ -63,7 +63,7 @@ namespace Bellato
                 for (int x = 0; x + blksize <= W; x += blksize)
                 {
                     Rectangle R = new Rectangle(new Point(x, 0), sz);
-                    using (Bitmap b = (Bitmap)bmp.Clone(R, bmp.PixelFormat))
+                    using (Bitmap b = bmp.Clone(R, bmp.PixelFormat))
                     {
                         b.RotateFlip(RotateFlipType.RotateNoneFlipX);
                         g.DrawImage(b, R);
@@ -77,9 +77,9 @@ namespace Bellato
         }
 
         // ****************************************
-        // GrassRMask
+        // GlassRMask
         // ****************************************
-        public static int GrassRMask(Bitmap bmp, int blksize, bool nega)
+        public static int GlassRMask(Bitmap bmp, int blksize, bool nega)
         {
             if (bmp == null) return -1;
             if (bmp.PixelFormat != System.Drawing.Imaging.PixelFormat.Format32bppArgb) return -1;
@@ -94,7 +94,7 @@ namespace Bellato
                 for (int y = 0; y + blksize <= H; y += blksize)
                 {
                     Rectangle R = new Rectangle(new Point(0, y), sz);
-                    using (Bitmap b = (Bitmap)bmp.Clone(R, bmp.PixelFormat))
+                    using (Bitmap b = bmp.Clone(R, bmp.PixelFormat))
                     {
                         b.RotateFlip(RotateFlipType.Rotate180FlipX);
                         g.DrawImage(b, R);
@@ -297,7 +297,7 @@ namespace Bellato
 
 					Rectangle R1 = new Rectangle(x1, y1, blksize, blksize);
 					Rectangle R2 = new Rectangle(x2, y2, blksize, blksize);
-					Bitmap b = (Bitmap)bmp.Clone(R1, bmp.PixelFormat);
+					Bitmap b = bmp.Clone(R1, bmp.PixelFormat);
 					g.DrawImage(b, R2);
 					b.Dispose();
 				}
@@ -397,7 +397,7 @@ namespace Bellato
 
 					Rectangle R1 = new Rectangle(x1, y1, blksize, blksize);
 					Rectangle R2 = new Rectangle(x2, y2, blksize, blksize);
-					Bitmap b = (Bitmap)bmp.Clone(R1, bmp.PixelFormat);
+					Bitmap b = bmp.Clone(R1, bmp.PixelFormat);
 					if( CP[i].Flag != 0 )
 					{
 						b.RotateFlip(RotateFlipType.Rotate180FlipX);

@@ -43,7 +43,7 @@ namespace Bellato
         private bool m_inner_clipboard = false;
         private int m_tximrelation;
         private int m_brightness_val;
-        private int m_contrtast_val;
+        private int m_contrast_val;
         private int m_toneR_val;
         private int m_toneG_val;
         private int m_toneB_val;

@@ -265,7 +265,7 @@ namespace Bellato.Tests
         public void MaskOfASizeThatIsNoMultipleOfTheBlockChangesTheWholeBlocksOnly(int type, int w, int h)
         {
             Func<Bitmap, int> mask = b => type == 0 ? Q0Imaging.Q0Mask(b, 8, false) : type == 1 ? Q0Imaging.WinMask(b, false)
-                : type == 2 ? Q0Imaging.WinRMask(b, false) : type == 5 ? Q0Imaging.GrassMask(b, 8, false) : Q0Imaging.GrassRMask(b, 8, false);
+                : type == 2 ? Q0Imaging.WinRMask(b, false) : type == 5 ? Q0Imaging.GlassMask(b, 8, false) : Q0Imaging.GlassRMask(b, 8, false);
             using (Bitmap bmp = Ui.Pattern(20, 20))
             using (Bitmap expected = Ui.Pattern(20, 20))
             using (Bitmap whole = expected.Clone(new Rectangle(0, 0, w, h), System.Drawing.Imaging.PixelFormat.Format32bppArgb))
