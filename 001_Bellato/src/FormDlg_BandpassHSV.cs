@@ -18,7 +18,7 @@ namespace Bellato
 {
 	// FormDlg_BandpassHSV クラス ============================================//
 	/// <summary>
-	/// 静的メソッドを提供するクラスの定義です。ここでは HSV成分バンドパスフィルタのダイアログを提供します。
+	/// HSV成分バンドパスフィルタのダイアログを提供します。
 	/// </summary>
 	public class FormDlg_BandpassHSV : Form
 	{

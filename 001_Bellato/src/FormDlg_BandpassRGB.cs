@@ -16,7 +16,7 @@ using Zalmevio.Imaging;
 namespace Bellato
 {
 	/// <summary>
-	/// RGBパンドパスフィルタ用ダイアログクラス
+	/// RGBバンドパスフィルタ用ダイアログクラス
 	/// </summary>
 	public class FormDlg_BandpassRGB : System.Windows.Forms.Form
 	{
@@ -125,10 +125,10 @@ namespace Bellato
 					// A non-empty rect limits the preview to that region, cropped with Clone in
 					// the source pixel format. When resizing is needed, the crop is resized and
 					// the intermediate crop is disposed.
-					Bitmap TrimedBmp = bmp.Clone(rect, bmp.PixelFormat);
-					m_bmp = Imaging7.ResizeBitmap(TrimedBmp, reSize.Width, reSize.Height);
+					Bitmap trimmedBmp = bmp.Clone(rect, bmp.PixelFormat);
+					m_bmp = Imaging7.ResizeBitmap(trimmedBmp, reSize.Width, reSize.Height);
 
-					TrimedBmp.Dispose();
+					trimmedBmp.Dispose();
 				}
 				else
 				{

@@ -33,8 +33,7 @@ namespace Bellato
 			set { if ( value >= 0.2  &&  value <= 5.0 )
 				  {	m_gamma_val = value;
 				  	// トラックバー位置を設定。
-					int		pos = _Gamma2Pos( value );
-					trackBar_gamma.Value = pos;
+					trackBar_gamma.Value = _Gamma2Pos( value );
 
 					lbl_gamma.Text = m_gamma_val.ToString("0.000");
 				  }
@@ -103,10 +102,9 @@ namespace Bellato
 		private void FormDlg_Gamma_Load(object sender, System.EventArgs e)
 		{
 			// トラックバー位置を設定。
-			int		pos = _Gamma2Pos( m_gamma_val );
 			// At the default position 0 the slider value does not change, so no change event fires
 			// and the preview must be drawn explicitly below.
-			trackBar_gamma.Value = pos;
+			trackBar_gamma.Value = _Gamma2Pos( m_gamma_val );
 
 			// ガンマ値表示ラベルに設定値を表示。
 			lbl_gamma.Text = m_gamma_val.ToString("0.000");

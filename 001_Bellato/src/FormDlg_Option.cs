@@ -25,7 +25,7 @@ namespace Bellato
 			set{ chk_show_tbcaption.Checked = value; }
 		}
 		/// <summary>
-		/// Index in the combo's item order (0 to 4), normally from TxImRelation2Index. The setter
+		/// Index in the combo's item order (0 to 4), normally the saved TBTxtImgRelation setting. The setter
 		/// doesn't check the range, and Load assigns it to SelectedIndex, which throws for values
 		/// below -1 or above 4.
 		/// </summary>
@@ -154,7 +154,7 @@ namespace Bellato
 		private CheckBox chk_print_datetime;
 		private CheckBox chk_print_title;
 		private CheckBox chk_print_allmdi;
-		private Button btn_cmbbrws;
+		private Button btn_cmnbrws;
 		private TextBox txt_cmnpath;
 		private Label label4;
 
@@ -162,7 +162,7 @@ namespace Bellato
 		{
 			this.tabControl1 = new System.Windows.Forms.TabControl();
 			this.tabPage1 = new System.Windows.Forms.TabPage();
-			this.btn_cmbbrws = new System.Windows.Forms.Button();
+			this.btn_cmnbrws = new System.Windows.Forms.Button();
 			this.txt_cmnpath = new System.Windows.Forms.TextBox();
 			this.label4 = new System.Windows.Forms.Label();
 			this.chk_inner_clipboard = new System.Windows.Forms.CheckBox();
@@ -217,7 +217,7 @@ namespace Bellato
 			// 
 			// tabPage1
 			// 
-			this.tabPage1.Controls.Add(this.btn_cmbbrws);
+			this.tabPage1.Controls.Add(this.btn_cmnbrws);
 			this.tabPage1.Controls.Add(this.txt_cmnpath);
 			this.tabPage1.Controls.Add(this.label4);
 			this.tabPage1.Controls.Add(this.chk_inner_clipboard);
@@ -234,15 +234,15 @@ namespace Bellato
 			this.tabPage1.Text = "全般";
 			this.tabPage1.UseVisualStyleBackColor = true;
 			// 
-			// btn_cmbbrws
+			// btn_cmnbrws
 			// 
-			this.btn_cmbbrws.Location = new System.Drawing.Point(330, 161);
-			this.btn_cmbbrws.Name = "btn_cmbbrws";
-			this.btn_cmbbrws.Size = new System.Drawing.Size(45, 21);
-			this.btn_cmbbrws.TabIndex = 8;
-			this.btn_cmbbrws.Text = "参照...";
-			this.btn_cmbbrws.UseVisualStyleBackColor = true;
-			this.btn_cmbbrws.Click += new System.EventHandler(this.btn_cmbbrws_Click);
+			this.btn_cmnbrws.Location = new System.Drawing.Point(330, 161);
+			this.btn_cmnbrws.Name = "btn_cmnbrws";
+			this.btn_cmnbrws.Size = new System.Drawing.Size(45, 21);
+			this.btn_cmnbrws.TabIndex = 8;
+			this.btn_cmnbrws.Text = "参照...";
+			this.btn_cmnbrws.UseVisualStyleBackColor = true;
+			this.btn_cmnbrws.Click += new System.EventHandler(this.btn_cmnbrws_Click);
 			// 
 			// txt_cmnpath
 			// 
@@ -609,7 +609,7 @@ namespace Bellato
 			}
 		}
 
-		private void btn_cmbbrws_Click(object sender, EventArgs e)
+		private void btn_cmnbrws_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog dlg;
 			dlg = new OpenFileDialog();

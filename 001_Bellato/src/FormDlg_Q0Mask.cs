@@ -206,7 +206,7 @@ namespace Bellato
 
             if (rdo.Checked == true)
             {
-                m_selected_Q0mask = Convert.ToInt32((rdo.Tag));
+                m_selected_Q0mask = Convert.ToInt32(rdo.Tag);
 
                 m_allow_event = false;
 

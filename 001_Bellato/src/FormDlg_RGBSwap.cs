@@ -73,36 +73,36 @@ namespace Bellato
 		{
 			// Each preview gets its own clone because RGBSwapPlane's result comes back through the
 			// bitmap passed in, which leaves m_bmp unswapped for pic_src.
-			Bitmap bmp10 = (Bitmap)m_bmp.Clone();
-			Bitmap bmp01 = (Bitmap)m_bmp.Clone();
-			Bitmap bmp11 = (Bitmap)m_bmp.Clone();
-			Bitmap bmp02 = (Bitmap)m_bmp.Clone();
-			Bitmap bmp12 = (Bitmap)m_bmp.Clone();
+			Bitmap bmpRBG = (Bitmap)m_bmp.Clone();
+			Bitmap bmpGBR = (Bitmap)m_bmp.Clone();
+			Bitmap bmpGRB = (Bitmap)m_bmp.Clone();
+			Bitmap bmpBRG = (Bitmap)m_bmp.Clone();
+			Bitmap bmpBGR = (Bitmap)m_bmp.Clone();
 
-			Imaging7.RGBSwapPlane( bmp10, 1 );
-			Imaging7.RGBSwapPlane( bmp01, 2 );
-			Imaging7.RGBSwapPlane( bmp11, 3 );
-			Imaging7.RGBSwapPlane( bmp02, 4 );
-			Imaging7.RGBSwapPlane( bmp12, 5 );
+			Imaging7.RGBSwapPlane( bmpRBG, 1 );
+			Imaging7.RGBSwapPlane( bmpGBR, 2 );
+			Imaging7.RGBSwapPlane( bmpGRB, 3 );
+			Imaging7.RGBSwapPlane( bmpBRG, 4 );
+			Imaging7.RGBSwapPlane( bmpBGR, 5 );
 			
 			pic_src.Image = m_bmp;
-			pic_RBG.Image = bmp10;
-			pic_GBR.Image = bmp01;
-			pic_GRB.Image = bmp11;
-			pic_BRG.Image = bmp02;
-			pic_BGR.Image = bmp12;
+			pic_RBG.Image = bmpRBG;
+			pic_GBR.Image = bmpGBR;
+			pic_GRB.Image = bmpGRB;
+			pic_BRG.Image = bmpBRG;
+			pic_BGR.Image = bmpBGR;
 		}
 
 		private void pic_Click(object sender, EventArgs e)
 		{
 			PictureBox pic = (PictureBox)sender;
-			// The casts to object make this a reference comparison. pic_src has no Click handler,
+			// pic_src has no Click handler,
 			// so clicking it never reaches here.
-			if( (object)pic == (object)pic_RBG ) rdo_RBG.Checked = true;
-			else if( (object)pic == (object)pic_GBR ) rdo_GBR.Checked = true;
-			else if( (object)pic == (object)pic_GRB ) rdo_GRB.Checked = true;
-			else if( (object)pic == (object)pic_BRG ) rdo_BRG.Checked = true;
-			else if( (object)pic == (object)pic_BGR ) rdo_BGR.Checked = true;
+			if( pic == pic_RBG ) rdo_RBG.Checked = true;
+			else if( pic == pic_GBR ) rdo_GBR.Checked = true;
+			else if( pic == pic_GRB ) rdo_GRB.Checked = true;
+			else if( pic == pic_BRG ) rdo_BRG.Checked = true;
+			else if( pic == pic_BGR ) rdo_BGR.Checked = true;
 		}
 
 		private void btn_ok_Click(object sender, EventArgs e)
