@@ -1,8 +1,8 @@
 /*
  * Stand-in for the three gdi32.dll routines that Bellato's TrackerPictureBox uses for its XOR rubber
- * bands (Zalmevio.MDIPicture.cs: SetROP2, MoveToEx, LineTo). Mono maps gdi32 to libgdiplus, which has
+ * bands (TrackerPictureBox.cs: SetROP2, MoveToEx, LineTo). Mono maps gdi32 to libgdiplus, which has
  * none of them. These draw nothing, so no rubber band shows while dragging; the drag itself works.
- * Built by 001_Bellato/Bellato.csproj as libgdi32rop.so; Bellato.exe.config maps gdi32.dll to it for
+ * Built by src/Bellato/Bellato.csproj as libgdi32rop.so; Bellato.exe.config maps gdi32.dll to it for
  * Bellato's own P/Invokes only.
  */
 #include <stddef.h>

@@ -1,5 +1,5 @@
 // Stand-in for Rennevo5Setup.exe, the file-association tool that Bellato's Help > 拡張子の関連付け
-// starts from beside Bellato.exe (Form1.5.cs). The real tool registers image file types with
+// starts from beside Bellato.exe (Form1.ToolMenus.cs). The real tool registers image file types with
 // Windows; there is nothing to register here, so this one only says what it stands for and exits.
 using System;
 
