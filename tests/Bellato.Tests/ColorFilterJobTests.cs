@@ -100,7 +100,7 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
-        // issue 16: a 1-pixel-wide area comes out as the middle of the same column widened to three
+        // a 1-pixel-wide area comes out as the middle of the same column widened to three
         [Fact]
         public void EmbossOnAOnePixelWideAreaRepeatsTheEdgePixel()
         {

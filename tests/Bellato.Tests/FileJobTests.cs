@@ -89,7 +89,7 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
-        // issue 20: when Yes can't save (an extension Save doesn't know) the window and its change stay
+        // when Yes can't save (an extension Save doesn't know) the window and its change stay
         [Fact]
         public void CloseKeepsTheTouchedWindowWhenYesCannotSave()
         {

@@ -85,7 +85,7 @@ namespace Bellato.Tests
             }
         }
 
-        // issue 21: Graphics can't draw on an indexed bitmap, so an indexed image resizes into a 32bpp one
+        // Graphics can't draw on an indexed bitmap, so an indexed image resizes into a 32bpp one
         [Fact]
         public void ResizeOfAnIndexedImageGivesA32bppImage()
         {

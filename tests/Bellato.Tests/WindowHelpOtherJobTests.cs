@@ -206,7 +206,7 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
-        // issue 16: the first use's block 8 (negative on) is lowered to the 6×6 selection instead of ending the program
+        // the first use's block 8 (negative on) is lowered to the 6×6 selection instead of ending the program
         [Fact]
         public void CtrlQOnASelectionSmallerThanTheBlockUsesTheLargestBlockThatFits()
         {
@@ -229,7 +229,7 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
-        // issue 20: WIN's locked 16 stays when the last use, on a 10-wide selection, left 10 behind
+        // WIN's locked 16 stays when the last use, on a 10-wide selection, left 10 behind
         [Fact]
         public void CtrlQWinKeepsItsLockedBlockAfterANarrowSelection()
         {
@@ -255,7 +255,7 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
-        // issue 20: past the last whole block (of 8, or WIN's 16) a mask leaves the pixels as they were
+        // past the last whole block (of 8, or WIN's 16) a mask leaves the pixels as they were
         [Theory]
         [InlineData(0, 16, 16)]
         [InlineData(1, 16, 20)]
@@ -294,7 +294,7 @@ namespace Bellato.Tests
             Ui.Close(form);
         }
 
-        // issue 7: the start, the clipboard poll, the menu order
+        // the start, the clipboard poll, the menu order
 
         [Fact]
         public void ProgramStartedWithAFileShowsItInAChildWindow()
