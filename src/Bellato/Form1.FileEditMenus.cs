@@ -629,8 +629,8 @@ namespace Bellato
 					// システムのクリップボードを使用
 					if (activechildform.Tracker == Rectangle.Empty)
 					{
-						// 全域をコピー
-						Clipboard.SetImage(activechildform.ImageBitmap);
+						// 全域をコピー（ウィンドウのビットマップは閉じる時や編集で破棄されるので、複製を渡して破棄しない）
+						Clipboard.SetImage(new Bitmap(activechildform.ImageBitmap));
 					}
 					else
 					{

@@ -80,12 +80,17 @@ namespace Bellato.Tests
         }
 
         // Mono's clipboard keeps the copied bitmap itself and serializes it whenever the timer polls
-        [Fact]
-        public void CopyOfASelectionToTheSystemClipboardStaysReadable()
+        // (the whole image: also once its window is closed).
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CopyToTheSystemClipboardStaysReadable(bool whole)
         {
             Form1 form = Ui.Start("[Option]", "BuiltInClipBoard=0");
-            Assert.True(Open(form, Ui.Pattern(8, 6)).SetTracker(new Rectangle(2, 1, 3, 4)));
+            FormChild child = Open(form, Ui.Pattern(8, 6));
+            if (!whole) Assert.True(child.SetTracker(new Rectangle(2, 1, 3, 4)));
             Ui.Click(form, "toolStripMenuItem_Copy");
+            if (whole) child.Close();
             for (int i = 0; i < 5; i++) Ui.Pump();
             Assert.NotNull(Clipboard.GetDataObject());
             Clipboard.Clear();
